@@ -1,0 +1,4 @@
+namespace AlnoZa.Controls {
+	partial class Dl2View {
+	}
+}
