@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using AlnoZa.AppFxApi;
 using AlnoZa.Presets;
 using AlnoZa.Utils;
 
@@ -67,7 +68,7 @@ namespace AlnoZa.Controls
 			_invalidateRects = new Dictionary<int, Rectangle>();
 			_arrowPoints = new Point[3];
 
-			InitializeControl(this);
+			InitializeComponent();
 
 			Font font = Font;
 			Line2Font = font;

@@ -59,7 +59,7 @@ namespace AlnoZa.SimpleLogger
 
                 // Log file is named after the entry assembly, e.g. an entry assembly "Player"
                 // gives "Player.log" in the logs folder.
-                logFullFileName = srcDir + @"\" + System.Reflection.Assembly.GetEntryAssembly().GetName().Name + @".log";
+                logFullFileName = Path.Combine(srcDir, System.Reflection.Assembly.GetEntryAssembly().GetName().Name + @".log");
             }
             s_fileName = logFullFileName;
 

@@ -11,6 +11,7 @@ using AlnoZa.AppFxApi;
 using AlnoZa.AVConverterApi;
 using AlnoZa.DialogForms;
 using AlnoZa.PresetEditor;
+using AlnoZa.Presets;
 using AlnoZa.Resources;
 using AlnoZa.Utils;
 using AlnoZa.VideoUtils;
@@ -168,7 +169,7 @@ namespace FreeVideoToApp
 			if (appExtender != null)
 			{
 				appExtenderPropsProvider = new PropsProvider(new RegistryPropsReader(appRegKey));
-				appExtender.Init(log, this, appExtenderPropsProvider, appRegKey);
+				appExtender.Init(log, this, locMgr, appExtenderPropsProvider, propman, appRegKey);
 			}
 
 			// fsOptionsPropsProvider keeps the last category and preset indices, both starting at

@@ -15,7 +15,7 @@ using AlnoZa.AppFxApi;
 using AlnoZa.Controls;
 using AlnoZa.Resources;
 using AlnoZa.Utils;
-using AlnoZa.Utils.Programs;
+using static AlnoZa.Utils.Programs;
 
 namespace AlnoZa.AppFx
 {

@@ -7,6 +7,8 @@ namespace AlnoZa.AppFx
         public Defs()
         {
         }
+
+        public enum PN { pn }
     }
 
     /// <summary>

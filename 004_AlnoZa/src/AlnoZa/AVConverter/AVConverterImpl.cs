@@ -7,6 +7,7 @@ using System.Text;
 using AlnoZa.AppFx;
 using AlnoZa.AppFxApi;
 using AlnoZa.Utils;
+using AlnoZa.Presets;
 using AlnoZa.VideoFileToIPOD;
 using AlnoZa.AVConverterApi;
 using AlnoZa.VideoUtils;
@@ -478,6 +479,8 @@ namespace AlnoZa.AVConverter
 			this.preset = preset as Preset;
 		}
 
+		public void SetTagsWriter(IMp3TagWriter w) { Init(w, loggerId); }
+
 		/// <summary>
 		/// Starts versatile conversion
 		/// </summary>
@@ -626,7 +629,7 @@ namespace AlnoZa.AVConverter
 			return ret;
 		}
 
-		public object GetAudioTracks(string fileName)
+		public ITrackSet GetAudioTracks(string fileName)
 		{
 			TrackSet ts = new TrackSet();
 			// Uses its own converter, so the shared one used for conversion is not reopened.

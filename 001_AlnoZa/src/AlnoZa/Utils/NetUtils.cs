@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.Net;
+
+namespace AlnoZa.Utils
+{
+	public static class NetUtils
+	{
+		/// <summary>
+		/// True when a request to url through the given proxy is answered with 407.
+		/// </summary>
+		public static bool checkProxyAuthenticationRequired(string url, string proxy, string user, string password, ILogWriter log)
+		{
+			try
+			{
+				WebRequest request = WebRequest.Create(url);
+				if (!string.IsNullOrEmpty(proxy))
+				{
+					request.Proxy = new WebProxy(proxy) { Credentials = string.IsNullOrEmpty(user) ? null : new NetworkCredential(user, password) };
+				}
+				request.GetResponse().Close();
+			}
+			catch (WebException e)
+			{
+				HttpWebResponse response = e.Response as HttpWebResponse;
+				if (log != null) log.Debug("checkProxyAuthenticationRequired: " + e.Message);
+				return response != null && response.StatusCode == HttpStatusCode.ProxyAuthenticationRequired;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Opens an address or a folder with the desktop's handler (xdg-open); -1 on failure.
+		/// </summary>
+		public static int OpenUrlInBrowser(string url)
+		{
+			try
+			{
+				Process.Start(new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
+				return 0;
+			}
+			catch (Exception)
+			{
+				return -1;
+			}
+		}
+	}
+}

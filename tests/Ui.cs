@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FreeVideoToApp.Tests
+{
+	/// <summary>
+	/// Runs test bodies on an STA thread and reaches Main's parts as the program has them.
+	/// </summary>
+	internal static class Ui
+	{
+		public static void Run(Action body)
+		{
+			Exception error = null;
+			Thread t = new Thread(() =>
+			{
+				try { body(); }
+				catch (Exception e) { error = e; }
+			});
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+			t.Join();
+			if (error != null) throw new Exception("UI thread failed", error);
+		}
+
+		/// <summary>
+		/// A main window as Program.cs builds it, loaded (shown); unless keepUserData is set, the
+		/// user data of earlier runs is removed first.
+		/// </summary>
+		public static Main NewMain(bool keepUserData = false)
+		{
+			if (!keepUserData) RemoveUserData();
+			Main main = new Main();
+			main.Show();
+			Application.DoEvents();
+			return main;
+		}
+
+		public static void RemoveUserData()
+		{
+			string roaming = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AlnoZa", "FreeVideoToApp");
+			if (Directory.Exists(roaming)) Directory.Delete(roaming, true);
+			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\AlnoZa\FreeVideoToApp", false);
+			AlnoZa.SimpleLogger.Log.Init(Path.Combine(Path.GetTempPath(), "FreeVideoToApp.Tests.log"));
+		}
+
+		public static T Field<T>(object obj, string name)
+		{
+			for (Type t = obj.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null) return (T)f.GetValue(obj);
+			}
+			throw new MissingFieldException(name);
+		}
+
+		public static object Call(object obj, string name, params object[] args)
+		{
+			for (Type t = obj.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (m != null) return m.Invoke(obj, args);
+			}
+			throw new MissingMethodException(name);
+		}
+	}
+}
