@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -48,6 +49,45 @@ namespace FreeVideoToApp.Tests
 			if (Directory.Exists(roaming)) Directory.Delete(roaming, true);
 			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\AlnoZa\FreeVideoToApp", false);
 			AlnoZa.SimpleLogger.Log.Init(Path.Combine(Path.GetTempPath(), "FreeVideoToApp.Tests.log"));
+		}
+
+		/// <summary>
+		/// Answers the next dialog: a timer ticking in its modal loop hands it to answer.
+		/// </summary>
+		public static void OnModal(Action<Form> answer)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is Main));
+				if (dialog == null) return;
+				timer.Dispose();
+				answer(dialog);
+			};
+			timer.Start();
+		}
+
+		/// <summary>
+		/// Answers the next file dialog with the path, as if typed and confirmed.
+		/// </summary>
+		public static void AnswerFileDialog(string path)
+		{
+			OnModal(dialog =>
+			{
+				dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+			});
+		}
+
+		/// <summary>
+		/// Lets the window handle its messages and timers for a while.
+		/// </summary>
+		public static void Pump(int milliseconds)
+		{
+			for (DateTime end = DateTime.Now.AddMilliseconds(milliseconds); DateTime.Now < end; Thread.Sleep(10))
+			{
+				Application.DoEvents();
+			}
 		}
 
 		public static T Field<T>(object obj, string name)
