@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using AlnoZa.DialogForms;
 using Xunit;
 
 
@@ -16,17 +18,37 @@ namespace FreeVideoToApp.Tests
 	/// </summary>
 	internal static class Ui
 	{
+		private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+		/// <summary>
+		/// One UI thread for all tests, as Mono's WinForms posts worker events to the first one.
+		/// </summary>
+		static Ui()
+		{
+			Thread thread = new Thread(() =>
+			{
+				// as Application.Run does, so that worker events come back to this thread
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+				foreach (Action action in work.GetConsumingEnumerable()) action();
+			});
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+		}
+
 		public static void Run(Action body)
 		{
 			Exception error = null;
-			Thread t = new Thread(() =>
+			using (ManualResetEventSlim done = new ManualResetEventSlim())
 			{
-				try { body(); }
-				catch (Exception e) { error = e; }
-			});
-			t.SetApartmentState(ApartmentState.STA);
-			t.Start();
-			t.Join();
+				work.Add(() =>
+				{
+					try { body(); }
+					catch (Exception e) { error = e; }
+					finally { done.Set(); }
+				});
+				done.Wait();
+			}
 			if (error != null) throw new Exception("UI thread failed", error);
 		}
 
@@ -88,6 +110,38 @@ namespace FreeVideoToApp.Tests
 			{
 				Application.DoEvents();
 			}
+		}
+
+		/// <summary>
+		/// Converts the list with the Convert button's handler; answers the progress window by
+		/// calling during (with it, while it converts) and, once it shows the summary, returns its
+		/// lines and closes it.
+		/// </summary>
+		public static string[] Convert(Main main, Action<FormProgress> during = null)
+		{
+			string[] lines = new string[0];
+			DateTime deadline = DateTime.Now.AddMinutes(2);
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				FormProgress progress = Field<FormProgress>(main, "formProgress");
+				if (!progress.Visible) return;
+				if (progress.DisplayMode == ProgressDisplayMode.Completed || DateTime.Now > deadline)
+				{
+					lines = Field<ListView>(progress, "lines").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+					timer.Stop();
+					progress.HideAndClear();
+				}
+				else if (during != null)
+				{
+					during(progress);
+				}
+			};
+			timer.Start();
+			Call(main, "convertListToolStripMenuItem_Click", null, EventArgs.Empty);
+			timer.Dispose();
+			Assert.True(DateTime.Now < deadline, "the conversion did not end");
+			return lines;
 		}
 
 		public static T Field<T>(object obj, string name)
