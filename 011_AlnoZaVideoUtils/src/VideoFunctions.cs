@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using AlnoZa.DVSMP3TagEditor;
 using AlnoZa.Utils;
 using AlnoZa.VideoFileToIPOD;
 
@@ -54,6 +56,18 @@ namespace AlnoZa.VideoUtils
 				case AudioDefs.AudioFormat.ID.AC3: return TDVSAudioFormatType.BRARENIA_AFT_AC3;
 				default: return TDVSAudioFormatType.BRARENIA_AFT_INVALID_UNKNOWN;
 			}
+		}
+
+		/// <summary>
+		/// Makes a frame of the video the converter has open (from its middle) the cover of the
+		/// MP3's tag; the image is saved in tempDir.
+		/// </summary>
+		public static void SetCoverToTagsFromVideoFile(string mp3FileName, string tempDir, CVideoConverterClass converter, ID3ComTagClass tag)
+		{
+			Directory.CreateDirectory(tempDir);
+			string image = Path.Combine(tempDir, Path.GetFileNameWithoutExtension(mp3FileName) + ".jpg");
+			converter.SaveFrame(converter.Duration / 2, image);
+			tag.AttachPicture(image);
 		}
 
 		/// <summary>

@@ -32,6 +32,22 @@ namespace AlnoZa.Utils
 		public int OriginalVideoWidth;
 	}
 
+	/// <summary>
+	/// Tag values to write into a file, with an optional cover image.
+	/// </summary>
+	public class TagsInfo
+	{
+		public int Track;
+		public string Title;
+		public string Year;
+		public string Album;
+		public string Genre;
+		public string Artist;
+		public string Comment;
+		public string ArtworkFileName;
+		public bool AttachPicture;
+	}
+
 	public class BasicErrorInfo
 	{
 		public BasicErrorInfo(string fileName, string message)
