@@ -15,9 +15,7 @@ namespace FreeVideoToApp.Tests
 	{
 		private static string OutputFolder(Main main)
 		{
-			string folder = Ui.Field<TextBox>(main, "txtOutputFolder").Text;
-			if (Directory.Exists(folder)) Directory.Delete(folder, true);
-			return folder;
+			return Ui.Field<TextBox>(main, "txtOutputFolder").Text;
 		}
 
 		[Fact]

@@ -54,7 +54,7 @@ namespace FreeVideoToApp.Tests
 
 		/// <summary>
 		/// A main window as Program.cs builds it, loaded (shown); unless keepUserData is set, the
-		/// user data of earlier runs is removed first.
+		/// user data (settings, presets copy, output folder) of earlier runs is removed first.
 		/// </summary>
 		public static Main NewMain(bool keepUserData = false)
 		{
@@ -65,23 +65,31 @@ namespace FreeVideoToApp.Tests
 			return main;
 		}
 
+		private static readonly System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+
 		public static void RemoveUserData()
 		{
-			string roaming = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AlnoZa", "FreeVideoToApp");
-			if (Directory.Exists(roaming)) Directory.Delete(roaming, true);
+			Thread.CurrentThread.CurrentUICulture = culture;
+			foreach (string dir in new[] { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AlnoZa", "FreeVideoToApp"),
+				Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "FreeVideoToApp") })
+			{
+				if (Directory.Exists(dir)) Directory.Delete(dir, true);
+			}
 			Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\AlnoZa\FreeVideoToApp", false);
 			AlnoZa.SimpleLogger.Log.Init(Path.Combine(Path.GetTempPath(), "FreeVideoToApp.Tests.log"));
 		}
 
 		/// <summary>
-		/// Answers the next dialog: a timer ticking in its modal loop hands it to answer.
+		/// Answers the next dialog (a form not open yet): a timer ticking in its modal loop hands it
+		/// to answer.
 		/// </summary>
 		public static void OnModal(Action<Form> answer)
 		{
+			Form[] before = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
 			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
 			{
-				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is Main));
+				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !before.Contains(f));
 				if (dialog == null) return;
 				timer.Dispose();
 				answer(dialog);

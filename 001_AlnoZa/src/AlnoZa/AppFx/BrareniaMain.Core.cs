@@ -7,6 +7,7 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using AlnoZa.AppFxApi;
+using AlnoZa.FensaVo;
 using AlnoZa.SimpleLogger;
 using AlnoZa.Utils;
 
@@ -74,6 +75,7 @@ namespace AlnoZa.AppFx
 			Programs.CompanyRootUrl = BrareniaUrls.CompanyRootUrl = propman["CompanyRootUrl"] ?? "";
 			BrareniaUrls.CompanyRootUrlLangTemplate = propman["CompanyRootUrlLangTemplate"] ?? "";
 			BrareniaUrls.GuidesUrlPart = propman["GuidesUrlPart"] ?? "";
+			iTunesProviderStandIn.PlaylistDir = propman["ITunesPlaylistDir"];
 
 			if (!LoadPresets() && configurationRequired)
 			{
@@ -102,9 +104,13 @@ namespace AlnoZa.AppFx
 			return VideoDefs.AllVideoFormatsFileDialogFilter;
 		}
 
-		public void CheckForUpdates(bool showEvenIfNoUpdates)
+		/// <summary>
+		/// Checks in the background; an automatic check tells only of a new version, one the user
+		/// asked for also that the version is the latest.
+		/// </summary>
+		public void CheckForUpdates(bool automatic)
 		{
-			new CheckingUpdates(this, (int)programId, registry, CheckingUpdates.GetLanguageCode(locMgr.CurrentCulture), showEvenIfNoUpdates);
+			new CheckingUpdates(this, (int)programId, registry, CheckingUpdates.GetLanguageCode(locMgr.CurrentCulture), !automatic);
 		}
 
 		/// <summary>

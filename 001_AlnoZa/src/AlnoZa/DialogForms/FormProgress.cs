@@ -117,7 +117,15 @@ namespace AlnoZa.DialogForms
 
 		public void HideAndClear()
 		{
-			Hide();
+			if (Modal)
+			{
+				// ends ShowDialog, which gives the owner back its input
+				DialogResult = DialogResult.OK;
+			}
+			else
+			{
+				Hide();
+			}
 			lines.Items.Clear();
 			barFile.Value = barTotal.Value = 0;
 		}
