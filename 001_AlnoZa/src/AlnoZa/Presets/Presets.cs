@@ -25,6 +25,11 @@ namespace AlnoZa.Presets
 		public int AudioBitrate;
 		public int AudioSampleRate;
 		public int AudioChannels;
+
+		public Preset Clone()
+		{
+			return (Preset)MemberwiseClone();
+		}
 	}
 
 	/// <summary>
@@ -47,6 +52,19 @@ namespace AlnoZa.Presets
 		public string DefaultCategory { get; set; }
 
 		public IList<Preset> Presets { get; private set; }
+
+		/// <summary>
+		/// A copy to edit: its own lists and presets, saved to the same file.
+		/// </summary>
+		public PresetCollection Copy()
+		{
+			PresetCollection copy = new PresetCollection();
+			copy.path = path;
+			copy.DefaultCategory = DefaultCategory;
+			foreach (string category in Categories) copy.Categories.Add(category);
+			foreach (Preset preset in Presets) copy.Presets.Add(preset.Clone());
+			return copy;
+		}
 
 		/// <summary>
 		/// Throws on a file that is missing or not a presets file.

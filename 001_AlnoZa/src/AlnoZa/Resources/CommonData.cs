@@ -22,6 +22,10 @@ namespace AlnoZa.Resources
 		}
 
 		public static string AnErrorOccurred { get { return ResourceManager.GetString("AnErrorOccurred"); } }
+		public static string AudioBitrate { get { return ResourceManager.GetString("AudioBitrate"); } }
+		public static string AudioChannels { get { return ResourceManager.GetString("AudioChannels"); } }
+		public static string AudioFormat { get { return ResourceManager.GetString("AudioFormat"); } }
+		public static string AudioSampleRate { get { return ResourceManager.GetString("AudioSampleRate"); } }
 		public static string Cancel { get { return ResourceManager.GetString("Cancel"); } }
 		public static string CheckForUpdates { get { return ResourceManager.GetString("CheckForUpdates"); } }
 		public static string Close { get { return ResourceManager.GetString("Close"); } }
@@ -33,16 +37,23 @@ namespace AlnoZa.Resources
 		public static string Converting { get { return ResourceManager.GetString("Converting"); } }
 		public static string CreateITunesPlaylist { get { return ResourceManager.GetString("CreateITunesPlaylist"); } }
 		public static string CurrentFileProgress { get { return ResourceManager.GetString("CurrentFileProgress"); } }
+		public static string EditPresets { get { return ResourceManager.GetString("EditPresets"); } }
 		public static string FileIsFailed { get { return ResourceManager.GetString("FileIsFailed"); } }
 		public static string FilesNotOpened { get { return ResourceManager.GetString("FilesNotOpened"); } }
 		public static string Information { get { return ResourceManager.GetString("Information"); } }
 		public static string Language { get { return ResourceManager.GetString("Language"); } }
 		public static string NameFormat { get { return ResourceManager.GetString("NameFormat"); } }
 		public static string NameFormatPattern { get { return ResourceManager.GetString("NameFormatPattern"); } }
+		public static string NewPreset { get { return ResourceManager.GetString("NewPreset"); } }
 		public static string NewVersionAvailable { get { return ResourceManager.GetString("NewVersionAvailable"); } }
+		public static string None { get { return ResourceManager.GetString("None"); } }
 		public static string OK { get { return ResourceManager.GetString("OK"); } }
 		public static string OpenFolder { get { return ResourceManager.GetString("OpenFolder"); } }
 		public static string Options { get { return ResourceManager.GetString("Options"); } }
+		public static string PresetCategory { get { return ResourceManager.GetString("PresetCategory"); } }
+		public static string PresetDescription { get { return ResourceManager.GetString("PresetDescription"); } }
+		public static string PresetExtension { get { return ResourceManager.GetString("PresetExtension"); } }
+		public static string PresetName { get { return ResourceManager.GetString("PresetName"); } }
 		public static string SomeFilesWereNotProcessed { get { return ResourceManager.GetString("SomeFilesWereNotProcessed"); } }
 		public static string Stop { get { return ResourceManager.GetString("Stop"); } }
 		public static string TagAlbum { get { return ResourceManager.GetString("TagAlbum"); } }
@@ -53,10 +64,17 @@ namespace AlnoZa.Resources
 		public static string TagTitle { get { return ResourceManager.GetString("TagTitle"); } }
 		public static string TagTrack { get { return ResourceManager.GetString("TagTrack"); } }
 		public static string TagYear { get { return ResourceManager.GetString("TagYear"); } }
+		public static string TaggableFormat { get { return ResourceManager.GetString("TaggableFormat"); } }
 		public static string Tags { get { return ResourceManager.GetString("Tags"); } }
 		public static string Theme { get { return ResourceManager.GetString("Theme"); } }
 		public static string TotalProgress { get { return ResourceManager.GetString("TotalProgress"); } }
 		public static string VersionIsActual { get { return ResourceManager.GetString("VersionIsActual"); } }
+		public static string VideoBitrate { get { return ResourceManager.GetString("VideoBitrate"); } }
+		public static string VideoCodec { get { return ResourceManager.GetString("VideoCodec"); } }
+		public static string VideoFormat { get { return ResourceManager.GetString("VideoFormat"); } }
+		public static string VideoFrameRate { get { return ResourceManager.GetString("VideoFrameRate"); } }
+		public static string VideoHeight { get { return ResourceManager.GetString("VideoHeight"); } }
+		public static string VideoWidth { get { return ResourceManager.GetString("VideoWidth"); } }
 	}
 
 	public static class Strings
