@@ -14,7 +14,7 @@ namespace FreeVideoToApp.Tests
 		{
 			Ui.Run(() =>
 			{
-				using (Main main = Ui.NewMain())
+				using (Main main = Ui.NewMain(false, ""))
 				{
 					Ui.OnModal(editor =>
 					{

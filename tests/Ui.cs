@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using AlnoZa.DialogForms;
@@ -54,12 +55,27 @@ namespace FreeVideoToApp.Tests
 
 		/// <summary>
 		/// A main window as Program.cs builds it, loaded (shown); unless keepUserData is set, the
-		/// user data (settings, presets copy, output folder) of earlier runs is removed first.
+		/// user data (settings, presets copy, output folder) of earlier runs is removed first. An
+		/// extender class given replaces the one the settings file names while the window starts.
 		/// </summary>
-		public static Main NewMain(bool keepUserData = false)
+		public static Main NewMain(bool keepUserData = false, string extender = null)
 		{
 			if (!keepUserData) RemoveUserData();
-			Main main = new Main();
+			string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FreeVideoToApp.settings.xml");
+			string shipped = File.ReadAllText(settings);
+			Main main;
+			try
+			{
+				if (extender != null)
+				{
+					File.WriteAllText(settings, Regex.Replace(shipped, "(key=\"AppExtender.Object\" value=\")[^\"]*", "${1}" + extender));
+				}
+				main = new Main();
+			}
+			finally
+			{
+				File.WriteAllText(settings, shipped);
+			}
 			main.Show();
 			Application.DoEvents();
 			return main;

@@ -54,6 +54,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
         {
             Log = log;
             MainForm = mainForm;
+            this.propman = propman;
             categorizedAppExt.Init(log, mainForm, locMgr, null, propman, regKey);
             this.propsCacheAndProvider = propsCacheAndProvider;
             rProps = new RegistryPropsWriter(regKey);

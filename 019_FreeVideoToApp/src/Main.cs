@@ -200,7 +200,7 @@ namespace FreeVideoToApp
 
 			if (appExtender != null)
 			{
-				appExtender.DoAction(Actions.Init_OnAppLoad, this, null, !(NativeMethods.IsThemeActive() == 0));
+				appExtender.DoAction(Actions.Init_OnAppLoad, this, !(NativeMethods.IsThemeActive() == 0), themeLoader);
 			}
 
 			// Column 1 is 1.3 times the measured width of the default duration text, and column 0

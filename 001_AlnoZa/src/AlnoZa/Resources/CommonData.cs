@@ -40,6 +40,7 @@ namespace AlnoZa.Resources
 		public static string EditPresets { get { return ResourceManager.GetString("EditPresets"); } }
 		public static string FileIsFailed { get { return ResourceManager.GetString("FileIsFailed"); } }
 		public static string FilesNotOpened { get { return ResourceManager.GetString("FilesNotOpened"); } }
+		public static string FlashPlayer { get { return ResourceManager.GetString("FlashPlayer"); } }
 		public static string Information { get { return ResourceManager.GetString("Information"); } }
 		public static string Language { get { return ResourceManager.GetString("Language"); } }
 		public static string NameFormat { get { return ResourceManager.GetString("NameFormat"); } }
@@ -50,10 +51,15 @@ namespace AlnoZa.Resources
 		public static string OK { get { return ResourceManager.GetString("OK"); } }
 		public static string OpenFolder { get { return ResourceManager.GetString("OpenFolder"); } }
 		public static string Options { get { return ResourceManager.GetString("Options"); } }
+		public static string Player { get { return ResourceManager.GetString("Player"); } }
+		public static string PlayerColor { get { return ResourceManager.GetString("PlayerColor"); } }
+		public static string PlayerImageLabel { get { return ResourceManager.GetString("PlayerImageLabel"); } }
+		public static string PlayerType { get { return ResourceManager.GetString("PlayerType"); } }
 		public static string PresetCategory { get { return ResourceManager.GetString("PresetCategory"); } }
 		public static string PresetDescription { get { return ResourceManager.GetString("PresetDescription"); } }
 		public static string PresetExtension { get { return ResourceManager.GetString("PresetExtension"); } }
 		public static string PresetName { get { return ResourceManager.GetString("PresetName"); } }
+		public static string ShowAnHTMLExampleFileAfterConversion { get { return ResourceManager.GetString("ShowAnHTMLExampleFileAfterConversion"); } }
 		public static string SomeFilesWereNotProcessed { get { return ResourceManager.GetString("SomeFilesWereNotProcessed"); } }
 		public static string Stop { get { return ResourceManager.GetString("Stop"); } }
 		public static string TagAlbum { get { return ResourceManager.GetString("TagAlbum"); } }

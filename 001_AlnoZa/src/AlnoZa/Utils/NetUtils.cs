@@ -30,6 +30,14 @@ namespace AlnoZa.Utils
 		}
 
 		/// <summary>
+		/// What a generated page shows where scripts do not run.
+		/// </summary>
+		public static string GetNoScriptData()
+		{
+			return "<noscript>This page needs JavaScript to play its video.</noscript>";
+		}
+
+		/// <summary>
 		/// Opens an address or a folder with the desktop's handler (xdg-open); -1 on failure.
 		/// </summary>
 		public static int OpenUrlInBrowser(string url)
