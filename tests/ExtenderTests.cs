@@ -60,5 +60,66 @@ namespace FreeVideoToApp.Tests
 				}
 			});
 		}
+
+		/// <summary>
+		/// Chooses a player type in the extender's player settings, opened with its Player button.
+		/// </summary>
+		private static void ChoosePlayer(Main main, string button, string typeCombo, int type, string ok)
+		{
+			Ui.OnModal(dialog =>
+			{
+				Ui.Field<ComboBox>(dialog, typeCombo).SelectedIndex = type;
+				Ui.Field<Button>(dialog, ok).PerformClick();
+			});
+			((Button)main.Controls[button]).PerformClick();
+		}
+
+		[Fact]
+		public void VideoToFlashWritesTheVideoPlayerPagesOfTypesFiveAndSix()
+		{
+			string video = Media.Video("one.mp4", 1, 1);
+			Ui.Run(() =>
+			{
+				using (Main main = Ui.NewMain(false, "AlnoZa.VideoToFlashAppExt.AppExtender"))
+				{
+					string folder = Ui.Field<TextBox>(main, "txtOutputFolder").Text;
+					ComboBox categories = Ui.Field<ComboBox>(main, "cmbPresetCategory");
+					categories.SelectedIndex = categories.Items.IndexOf("716x396");
+					Ui.Call(main, "cmbPresetCategory_SelectionChangeCommitted", categories, EventArgs.Empty);
+					Assert.True(main.Controls["showPlayerSettings"].Enabled);
+					ChoosePlayer(main, "showPlayerSettings", "playerTypesCmbx", 4, "ButtonOK");
+					((CheckBox)main.Controls["showHTML"]).Checked = true;
+					main.AddFileToList(video);
+					Ui.Convert(main);
+					Assert.True(File.Exists(Path.Combine(folder, "video", "one.flv")));
+					Assert.Contains("data-src=\"video/one.flv\"", File.ReadAllText(Path.Combine(folder, "index.html")));
+					Assert.Contains("data-src=\"video/one.flv\"", File.ReadAllText(Path.Combine(folder, "videoTemplate1.html")));
+				}
+			});
+		}
+
+		[Fact]
+		public void AudioToFlashWritesThePlayerPageOrForThemesFromTwoOnTheStandInPage()
+		{
+			string video = Media.Video("one.mp4", 1, 1);
+			Ui.Run(() =>
+			{
+				using (Main main = Ui.NewMain(false, "AlnoZa.AudioToFlashAppExt.AppExtender"))
+				{
+					string folder = Ui.Field<TextBox>(main, "txtOutputFolder").Text;
+					string mp3 = Path.Combine(folder, "one.mp3");
+					Ui.Field<ComboBox>(main, "cmbPresetCategory").SelectedIndex = 1;
+					((CheckBox)main.Controls["checkShowExample"]).Checked = true;
+					main.AddFileToList(video);
+					Ui.Convert(main);
+					Assert.Contains("src=\"" + mp3 + "\"", File.ReadAllText(Path.Combine(folder, "Player.html")));
+
+					ChoosePlayer(main, "btnPlayerSettings", "PlayerType", 1, "OkButton");
+					File.Delete(mp3);
+					Ui.Convert(main);
+					Assert.Contains("src=\"one.mp3\"", File.ReadAllText(Path.Combine(folder, "one.html")));
+				}
+			});
+		}
 	}
 }

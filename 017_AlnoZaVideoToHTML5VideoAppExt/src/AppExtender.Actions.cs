@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AlnoZa.AppFxApi;
+using AlnoZa.CategorizedByFormatAppExt;
 using AlnoZa.Utils;
 
 namespace AlnoZa.VideoToHTML5VideoAppExt
@@ -52,16 +53,8 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
                     }
                     break;
 
-                case Defs.ACT.ActFormLoad:
-                    // The category helper works on the controls of the form it was given at Init.
-                    categorizedAppExt.Init(Log, form, null, null, propman, null);
-                    return categorizedAppExt.DoAction(action, form, obj1, obj2);
-
-                case Defs.ACT.ActLocalize:
-                case Defs.ACT.ActPresetSelected:
-                case Defs.ACT.ActSetTagsEnableState:
-                case Defs.ACT.ActCheckPresetCategory:
-                    return categorizedAppExt.DoAction(action, form, obj1, obj2);
+                default:
+                    return NestedCategorizer.DoAction(categorizedAppExt, action, form, obj1, obj2, Log, propman);
             }
             return null;
         }

@@ -50,7 +50,7 @@ namespace AlnoZa.AudioToFlashAppExt
         static AppExtender()
         {
             ShowExampleKeyName = "AudioToFlashAppExtShowAnHTMLExampleFileAfterConversion";
-            PlayerWidthKeyName = "AudioToFlashAppExtPlayerWidth";
+            PlayerWidthKeyName = "playerType";
             SWFNamePatternFromFile = "{0}.swf";
         }
 
@@ -63,11 +63,6 @@ namespace AlnoZa.AudioToFlashAppExt
             _conversionItems = new List<ConversionItem>();
 
             _categorizedByFormatAppExt = new CategorizedByFormatAppExt.AppExtender();
-        }
-
-        public object DoAction( string action, Form form, object obj1, object obj2, object obj3 = null )
-        {
-            return DoAction( Defs.StringToAction( action ), form, obj1, obj2, null );
         }
 
         public object Get( string name )
@@ -96,7 +91,7 @@ namespace AlnoZa.AudioToFlashAppExt
 
         private void CreateSWFFiles( int count, int swfWidth, int swfHeight )
         {
-            HTMLSWFGeneratorClass HTMLSWFGen = new HTMLSWFGeneratorClass();
+            var HTMLSWFGen = new HTMLSWFGeneratorStandIn();
 
             try
             {

@@ -4,6 +4,8 @@ using AlnoZa.AudioToFlashAppExt.Properties;
 
 namespace AlnoZa.AudioToFlashAppExt
 {
+    using Resources = AlnoZa.AudioToFlashAppExt.Properties.Resources;
+
     public class HelpForm : Form
     {
         public HelpForm()

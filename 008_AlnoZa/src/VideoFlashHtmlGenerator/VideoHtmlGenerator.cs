@@ -44,7 +44,7 @@ namespace AlnoZa.VideoFlashHtmlGenerator
                 && !this.packageOutputPath.EndsWith("\\")
                 && !this.packageOutputPath.EndsWith("/"))
             {
-                this.packageOutputPath = this.packageOutputPath + "\\";
+                this.packageOutputPath = this.packageOutputPath + Path.DirectorySeparatorChar;
             }
 
             this.isInitialized = true;

@@ -17,7 +17,7 @@ namespace AlnoZa.VideoToFlashAppExt
     public partial class AppExtender : IAppExtender
     {
         private static readonly string KeyNameShowHTMLFile = "ShowHTMLFile";
-        private static readonly string KeyNameLastTab = "LastTab";
+        private static readonly string KeyNameLastTab = "flash#type_size";
 
         private readonly IList<ConversionItem> convertedFiles;
 

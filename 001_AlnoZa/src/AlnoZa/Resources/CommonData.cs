@@ -37,6 +37,7 @@ namespace AlnoZa.Resources
 		public static string Converting { get { return ResourceManager.GetString("Converting"); } }
 		public static string CreateITunesPlaylist { get { return ResourceManager.GetString("CreateITunesPlaylist"); } }
 		public static string CurrentFileProgress { get { return ResourceManager.GetString("CurrentFileProgress"); } }
+		public static string DefaultOutputDirectoryForComments { get { return ResourceManager.GetString("DefaultOutputDirectoryForComments"); } }
 		public static string EditPresets { get { return ResourceManager.GetString("EditPresets"); } }
 		public static string FileIsFailed { get { return ResourceManager.GetString("FileIsFailed"); } }
 		public static string FilesNotOpened { get { return ResourceManager.GetString("FilesNotOpened"); } }
@@ -51,6 +52,7 @@ namespace AlnoZa.Resources
 		public static string OK { get { return ResourceManager.GetString("OK"); } }
 		public static string OpenFolder { get { return ResourceManager.GetString("OpenFolder"); } }
 		public static string Options { get { return ResourceManager.GetString("Options"); } }
+		public static string Path4OnlineVideoConversionHtml { get { return ResourceManager.GetString("Path4OnlineVideoConversionHtml"); } }
 		public static string Player { get { return ResourceManager.GetString("Player"); } }
 		public static string PlayerColor { get { return ResourceManager.GetString("PlayerColor"); } }
 		public static string PlayerImageLabel { get { return ResourceManager.GetString("PlayerImageLabel"); } }

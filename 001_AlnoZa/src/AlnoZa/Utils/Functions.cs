@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Media;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace AlnoZa.Utils
@@ -36,6 +37,14 @@ namespace AlnoZa.Utils
 		public static void PlayFinishSound(FinishSound sound)
 		{
 			(sound == FinishSound.Success ? SystemSounds.Asterisk : SystemSounds.Hand).Play();
+		}
+
+		/// <summary>
+		/// Text of the link to the family's site on generated pages.
+		/// </summary>
+		public static string GetBrareniaLinkText()
+		{
+			return "Made with " + ((AssemblyProductAttribute)Attribute.GetCustomAttribute(typeof(Functions).Assembly, typeof(AssemblyProductAttribute))).Product;
 		}
 
 		/// <summary>

@@ -490,6 +490,69 @@ namespace AlnoZa.AudioToFlashAppExt.Properties
             }
         }
 
+        internal static string AudioPlaylistHelp8
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("AudioPlaylistHelp8", resourceCulture);
+            }
+        }
+
+        internal static string KaraokePlayerHelp10
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("KaraokePlayerHelp10", resourceCulture);
+            }
+        }
+
+        internal static string RadioStationHelp8
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("RadioStationHelp8", resourceCulture);
+            }
+        }
+
+        internal static string SpecialOrNewYearHelp9
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("SpecialOrNewYearHelp9", resourceCulture);
+            }
+        }
+
+        internal static string HelpForm_text_7
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("HelpForm_text_7", resourceCulture);
+            }
+        }
+
+        internal static string HelpForm_text_8
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("HelpForm_text_8", resourceCulture);
+            }
+        }
+
+        internal static string HelpForm_text_9
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("HelpForm_text_9", resourceCulture);
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResourceManager()
         {
