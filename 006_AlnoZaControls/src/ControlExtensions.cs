@@ -10,7 +10,7 @@ namespace AlnoZa.Controls
         /// finalStage true shows the box with a transparent background; false hides it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AdjustOnBackgroundChange(PictureBox pictureBox, bool finalStage)
+        public static void AdjustOnBackgroundChange(this PictureBox pictureBox, bool finalStage)
         {
             pictureBox.SetVisible(finalStage);
 

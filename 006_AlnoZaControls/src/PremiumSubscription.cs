@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using AlnoZa.Controls;
 using AlnoZa.Controls.Properties;
 using AlnoZa.Utils;
+using AlnoZa.AppFx;
 using AlnoZa.Resources;
 using AlnoZa.AppFxApi;
 

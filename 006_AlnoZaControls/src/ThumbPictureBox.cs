@@ -68,7 +68,6 @@ namespace AlnoZa.Controls {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ThumbPictureBox() {
 			this._width_timeCode = 30;
-			InitializeThumb(this);
 			this._time = StringResources.StringTable.Get(8706);
 			this.TimeFont = new Font(StringResources.StringTable.Get(8718), 7.5F, FontStyle.Bold);
 

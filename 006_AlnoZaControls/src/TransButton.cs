@@ -36,8 +36,8 @@ namespace AlnoZa.Controls
             // Paths resolve against the current working directory; a missing file makes
             // Image.FromFile throw and construction fail. The files stay locked while the images
             // exist.
-            _imageAlt = Image.FromFile(@"..\images\P-button-alt.png");
-            _imageNrm = Image.FromFile(@"..\images\P-button.png");
+            _imageAlt = Image.FromFile(System.IO.Path.Combine("..", "images", "P-button-alt.png"));
+            _imageNrm = Image.FromFile(System.IO.Path.Combine("..", "images", "P-button.png"));
         }
 
         #region Component Designer generated code

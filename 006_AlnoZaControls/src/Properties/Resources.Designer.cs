@@ -928,5 +928,29 @@ namespace AlnoZa.Controls.Properties {
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static global::System.Drawing.Bitmap Scroll {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                object obj = ResourceManager.GetObject("Scroll", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap EnqueuedAnimation {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                object obj = ResourceManager.GetObject("EnqueuedAnimation", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap EnqueuedAnimation_s {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                object obj = ResourceManager.GetObject("EnqueuedAnimation_s", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

@@ -7,6 +7,7 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using AlnoZa.AppFxApi;
+using AlnoZa.Controls;
 using AlnoZa.FensaVo;
 using AlnoZa.SimpleLogger;
 using AlnoZa.Utils;
@@ -76,6 +77,7 @@ namespace AlnoZa.AppFx
 			BrareniaUrls.CompanyRootUrlLangTemplate = propman["CompanyRootUrlLangTemplate"] ?? "";
 			BrareniaUrls.GuidesUrlPart = propman["GuidesUrlPart"] ?? "";
 			iTunesProviderStandIn.PlaylistDir = propman["ITunesPlaylistDir"];
+			NetUtils.StoreUrl = propman["StoreUrl"] ?? "";
 
 			if (!LoadPresets() && configurationRequired)
 			{
@@ -178,8 +180,17 @@ namespace AlnoZa.AppFx
 			registry.SetValueSafe(currentTheme_RN, currentTheme);
 		}
 
+		/// <summary>
+		/// Shows the premium membership panel over the window until its close button is pressed;
+		/// its buttons open the store address.
+		/// </summary>
 		protected void LaunchPremiumMembershipOffer()
 		{
+			PremiumSubscription offer = new PremiumSubscription();
+			offer.Location = new Point((ClientSize.Width - offer.Width) / 2, (ClientSize.Height - offer.Height) / 2);
+			offer.CloseSubscription += () => { Controls.Remove(offer); offer.Dispose(); };
+			Controls.Add(offer);
+			offer.BringToFront();
 		}
 	}
 }

@@ -21,15 +21,18 @@ namespace AlnoZa.Resources
 			}
 		}
 
+		public static string AdFreeProducts { get { return ResourceManager.GetString("AdFreeProducts"); } }
 		public static string AnErrorOccurred { get { return ResourceManager.GetString("AnErrorOccurred"); } }
 		public static string AudioBitrate { get { return ResourceManager.GetString("AudioBitrate"); } }
 		public static string AudioChannels { get { return ResourceManager.GetString("AudioChannels"); } }
 		public static string AudioFormat { get { return ResourceManager.GetString("AudioFormat"); } }
 		public static string AudioSampleRate { get { return ResourceManager.GetString("AudioSampleRate"); } }
 		public static string Cancel { get { return ResourceManager.GetString("Cancel"); } }
+		public static string Cancelled { get { return ResourceManager.GetString("Cancelled"); } }
 		public static string CheckForUpdates { get { return ResourceManager.GetString("CheckForUpdates"); } }
 		public static string Close { get { return ResourceManager.GetString("Close"); } }
 		public static string CloseAfterConversion { get { return ResourceManager.GetString("CloseAfterConversion"); } }
+		public static string Complete { get { return ResourceManager.GetString("Complete"); } }
 		public static string Confirm { get { return ResourceManager.GetString("Confirm"); } }
 		public static string ConversionCompleteSuccessful { get { return ResourceManager.GetString("ConversionCompleteSuccessful"); } }
 		public static string ConversionFailed { get { return ResourceManager.GetString("ConversionFailed"); } }
@@ -38,12 +41,14 @@ namespace AlnoZa.Resources
 		public static string CreateITunesPlaylist { get { return ResourceManager.GetString("CreateITunesPlaylist"); } }
 		public static string CurrentFileProgress { get { return ResourceManager.GetString("CurrentFileProgress"); } }
 		public static string DefaultOutputDirectoryForComments { get { return ResourceManager.GetString("DefaultOutputDirectoryForComments"); } }
+		public static string DownloadFailed { get { return ResourceManager.GetString("DownloadFailed"); } }
 		public static string EditPresets { get { return ResourceManager.GetString("EditPresets"); } }
 		public static string FileIsFailed { get { return ResourceManager.GetString("FileIsFailed"); } }
 		public static string FilesNotOpened { get { return ResourceManager.GetString("FilesNotOpened"); } }
 		public static string FlashPlayer { get { return ResourceManager.GetString("FlashPlayer"); } }
 		public static string Information { get { return ResourceManager.GetString("Information"); } }
 		public static string Language { get { return ResourceManager.GetString("Language"); } }
+		public static string LearnMore { get { return ResourceManager.GetString("LearnMore"); } }
 		public static string NameFormat { get { return ResourceManager.GetString("NameFormat"); } }
 		public static string NameFormatPattern { get { return ResourceManager.GetString("NameFormatPattern"); } }
 		public static string NewPreset { get { return ResourceManager.GetString("NewPreset"); } }
@@ -52,15 +57,19 @@ namespace AlnoZa.Resources
 		public static string OK { get { return ResourceManager.GetString("OK"); } }
 		public static string OpenFolder { get { return ResourceManager.GetString("OpenFolder"); } }
 		public static string Options { get { return ResourceManager.GetString("Options"); } }
+		public static string OrderPremiumSub { get { return ResourceManager.GetString("OrderPremiumSub"); } }
 		public static string Path4OnlineVideoConversionHtml { get { return ResourceManager.GetString("Path4OnlineVideoConversionHtml"); } }
 		public static string Player { get { return ResourceManager.GetString("Player"); } }
 		public static string PlayerColor { get { return ResourceManager.GetString("PlayerColor"); } }
 		public static string PlayerImageLabel { get { return ResourceManager.GetString("PlayerImageLabel"); } }
 		public static string PlayerType { get { return ResourceManager.GetString("PlayerType"); } }
+		public static string PremiumUserBenefits { get { return ResourceManager.GetString("PremiumUserBenefits"); } }
 		public static string PresetCategory { get { return ResourceManager.GetString("PresetCategory"); } }
 		public static string PresetDescription { get { return ResourceManager.GetString("PresetDescription"); } }
 		public static string PresetExtension { get { return ResourceManager.GetString("PresetExtension"); } }
 		public static string PresetName { get { return ResourceManager.GetString("PresetName"); } }
+		public static string PriorityTechSupport { get { return ResourceManager.GetString("PriorityTechSupport"); } }
+		public static string RemoteSessions { get { return ResourceManager.GetString("RemoteSessions"); } }
 		public static string ShowAnHTMLExampleFileAfterConversion { get { return ResourceManager.GetString("ShowAnHTMLExampleFileAfterConversion"); } }
 		public static string SomeFilesWereNotProcessed { get { return ResourceManager.GetString("SomeFilesWereNotProcessed"); } }
 		public static string Stop { get { return ResourceManager.GetString("Stop"); } }
@@ -83,6 +92,7 @@ namespace AlnoZa.Resources
 		public static string VideoFrameRate { get { return ResourceManager.GetString("VideoFrameRate"); } }
 		public static string VideoHeight { get { return ResourceManager.GetString("VideoHeight"); } }
 		public static string VideoWidth { get { return ResourceManager.GetString("VideoWidth"); } }
+		public static string WeWorkWith { get { return ResourceManager.GetString("WeWorkWith"); } }
 	}
 
 	public static class Strings

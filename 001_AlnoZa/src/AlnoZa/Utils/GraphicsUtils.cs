@@ -23,6 +23,28 @@ namespace AlnoZa.Utils
 			}
 			return bitmap.Clone(part, bitmap.PixelFormat);
 		}
+
+		/// <summary>
+		/// A 4:3 thumbnail of a wide video holds it between black bars: the middle 16:9 part is
+		/// returned; other images come back as they are.
+		/// </summary>
+		public static Image AdjustYouTubeThumbnail(Image thumbnail)
+		{
+			if (thumbnail.Width * 3 != thumbnail.Height * 4)
+			{
+				return thumbnail;
+			}
+			int height = thumbnail.Width * 9 / 16;
+			return GetBitmapClip(new Bitmap(thumbnail), 0, (thumbnail.Height - height) / 2, thumbnail.Width, height);
+		}
+	}
+
+	public static class WinApi
+	{
+		public static Point GetCursorPos()
+		{
+			return System.Windows.Forms.Cursor.Position;
+		}
 	}
 
 	public static class WindowUtils

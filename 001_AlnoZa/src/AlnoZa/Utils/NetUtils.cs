@@ -7,6 +7,16 @@ namespace AlnoZa.Utils
 	public static class NetUtils
 	{
 		/// <summary>
+		/// Address of the store (the settings file's StoreUrl).
+		/// </summary>
+		public static string StoreUrl = "";
+
+		public static void OpenStoreUrl()
+		{
+			OpenUrlInBrowser(StoreUrl);
+		}
+
+		/// <summary>
 		/// True when a request to url through the given proxy is answered with 407.
 		/// </summary>
 		public static bool checkProxyAuthenticationRequired(string url, string proxy, string user, string password, ILogWriter log)

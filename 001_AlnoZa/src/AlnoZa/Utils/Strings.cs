@@ -14,6 +14,15 @@ namespace AlnoZa.Utils
 		{
 			return value != null && Array.IndexOf(new[] { "0", "false", "no", "off" }, value.Trim().ToLowerInvariant()) >= 0;
 		}
+
+		/// <summary>
+		/// The text with its first letter in upper case, and the rest in lower case when lowerRest is set.
+		/// </summary>
+		public static string TransformCapitalize(string text, bool lowerRest)
+		{
+			if (string.IsNullOrEmpty(text)) return text;
+			return char.ToUpper(text[0]) + (lowerRest ? text.Substring(1).ToLower() : text.Substring(1));
+		}
 	}
 
 	public static class StringsOnl

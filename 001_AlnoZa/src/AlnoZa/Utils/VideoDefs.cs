@@ -41,6 +41,22 @@ namespace AlnoZa.Utils
 		/// </summary>
 		public static readonly IEnumerable<string> TaggableFormats = new[] { "mp3" };
 
+		/// <summary>
+		/// Formats of downloaded web video.
+		/// </summary>
+		public enum VideoFormatType { FLV, MP4_H264_AAC, WMV, MP4_MP4V_AAC }
+
+		public static string GetFormatExt(VideoFormatType format)
+		{
+			switch (format)
+			{
+				case VideoFormatType.FLV: return ".flv";
+				case VideoFormatType.MP4_H264_AAC: return ".mp4";
+				case VideoFormatType.WMV: return ".wmv";
+				default: return ".m4v";
+			}
+		}
+
 		public static string GetFormatName(int format)
 		{
 			switch ((VideoFormat)format)
