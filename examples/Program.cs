@@ -6,15 +6,20 @@ using AlnoZa.AppFx;
 using AlnoZa.BRARENIAVideoDownloader_TYPES;
 using AlnoZa.Controls;
 using AlnoZa.MediaDownloaderEngine;
+using AlnoZa.SimpleLogger;
 using AlnoZa.Utils;
+using AlnoZa.YouTubeUploader;
+using AlnoZa.YouTubeUploader.StandIn;
 using FreeYouTubeToDVDConverter;
 
 namespace FreeVideoToApp.Example
 {
 	/// <summary>
-	/// One window with the library parts a host program would show: a download list, the premium
-	/// membership panel, a search box, a thumbnail, a two-state image, a transparent button and
-	/// the next-step dialog. What they report is printed.
+	/// With no arguments, one window with the library parts a host program would show: a download
+	/// list, the premium membership panel, a search box, a thumbnail, a two-state image, a
+	/// transparent button and the next-step dialog. What they report is printed.
+	/// "serve &lt;user&gt; &lt;password&gt; &lt;folder&gt;" runs the stand-in upload service at the
+	/// settings' YouTubeUploadAddress; "upload &lt;file&gt; &lt;user&gt; &lt;password&gt;" uploads a file to it.
 	/// </summary>
 	internal static class Program
 	{
@@ -25,6 +30,20 @@ namespace FreeVideoToApp.Example
 			PropMan settings = new PropMan();
 			new XmlPropsLoader().Load(settings, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FreeVideoToApp.settings.xml"));
 			NetUtils.StoreUrl = settings["StoreUrl"];
+			if (args.Length == 4 && args[0] == "serve")
+			{
+				using (new YouTubeServiceStandIn(settings[Uploader.YouTubeUploadAddress_PN], args[1], args[2], args[3], true))
+				{
+					Console.WriteLine("The stand-in service runs at {0}; press Enter to stop it.", settings[Uploader.YouTubeUploadAddress_PN]);
+					Console.ReadLine();
+				}
+				return;
+			}
+			if (args.Length == 4 && args[0] == "upload")
+			{
+				UploadFile(settings, args[1], args[2], args[3]);
+				return;
+			}
 
 			foreach (WebMediaFormatType format in Enum.GetValues(typeof(WebMediaFormatType)))
 			{
@@ -73,6 +92,22 @@ namespace FreeVideoToApp.Example
 
 			form.Controls.AddRange(new Control[] { list, premium, search, thumb, image, trans, next });
 			Application.Run(form);
+		}
+
+		private static void UploadFile(PropMan settings, string file, string user, string password)
+		{
+			Console.WriteLine("Categories: " + string.Join(", ", Uploader.GetVideoCategoryList("en")));
+			PropsProvider props = new PropsProvider(null);
+			props.Set(Uploader.YouTubeClientLoginUrl_PN, settings[Uploader.YouTubeClientLoginUrl_PN]);
+			props.Set(Uploader.YouTubeUploadAddress_PN, settings[Uploader.YouTubeUploadAddress_PN]);
+			Log.Init(FileUtils.GetBrareniaPath(FileUtils.BrareniaFolderType.ftBaseFolder, "FreeVideoToApp.Example.log"));
+			Uploader uploader = new Uploader(props, Log.Instance(), user, password);
+			System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+			uploader.OnProgressHandler += (s, percent) => Console.WriteLine("{0}%", percent);
+			uploader.OnCompleteHandler += (s, e) => done.Set();
+			uploader.Upload(Path.GetFileNameWithoutExtension(file), "Uploaded by the example", 0, "", false, Path.GetFullPath(file));
+			done.WaitOne();
+			Console.WriteLine("{0}: {1}", uploader.ResultCode, uploader.VideoLink);
 		}
 	}
 }

@@ -33,6 +33,8 @@ namespace AlnoZa.YouTubeUploader
         private string videoLinkPrefix = "http://www.youtube.com/watch?v=";
         private const string ApplicationName = "YouTubeUploader";
         public static readonly string RequestFactoryTimeout_PN = "RequestFactoryTimeout";
+        public static readonly string YouTubeUploadAddress_PN = "YouTubeUploadAddress";
+        public static readonly string YouTubeClientLoginUrl_PN = "YouTubeClientLoginUrl";
 
         internal class UploadRow
         {
@@ -202,6 +204,7 @@ namespace AlnoZa.YouTubeUploader
         public Uploader(PropsProvider propsProvider, AlnoZa.SimpleLogger.Log logger, string user, string pw)
         {
             this.propsProvider = propsProvider;
+            this.youtubeUploadAddress = propsProvider.Get(YouTubeUploadAddress_PN, this.youtubeUploadAddress);
             this.log = logger;
             this.user = user;
             this.pw = pw;
@@ -232,7 +235,8 @@ namespace AlnoZa.YouTubeUploader
             {
                 try
                 {
-                   this.youTubeAuthenticator = new ClientLoginAuthenticator(ApplicationName, ServiceNames.YouTube, credentials);
+                   this.youTubeAuthenticator = new ClientLoginAuthenticator(ApplicationName, ServiceNames.YouTube, credentials,
+                       new Uri(propsProvider.Get(YouTubeClientLoginUrl_PN, "https://www.google.com/accounts/ClientLogin")));
                     this.youTubeAuthenticator.DeveloperKey = this.ytdk;
                 }
                 catch (Exception)

@@ -151,10 +151,10 @@ namespace AlnoZa.SimpleLogger
 
         private void off(String message) { LogLine(LoggerLevel.LL_OFF, message); }
         private void ftl(String message) { LogLine(LoggerLevel.LL_CRIT, message); }
-        private void err(String message) { LogLine(LoggerLevel.LL_ERROR, message); }
+        public void err(String message) { LogLine(LoggerLevel.LL_ERROR, message); }
         private void wrn(String message) { LogLine(LoggerLevel.LL_WARN, message); }
-        private void inf(String message) { LogLine(LoggerLevel.LL_INFO, message); }
-        private void dbg(String message) { LogLine(LoggerLevel.LL_DEBUG, message); }
+        public void inf(String message) { LogLine(LoggerLevel.LL_INFO, message); }
+        public void dbg(String message) { LogLine(LoggerLevel.LL_DEBUG, message); }
         private void trc(String message) { LogLine(LoggerLevel.LL_TRACE, message); }
         //log data for debugging
         public void logData(String messagePrefix, byte[] data) { LogLine(LoggerLevel.LL_DEBUG, messagePrefix + " " + System.Text.Encoding.ASCII.GetString(data)); }

@@ -6,6 +6,13 @@ namespace AlnoZa.Utils
 {
 	public static class NetUtils
 	{
+		public enum ProxyType { PROXY_NONE, PROXY_HTTP, PROXY_SOCKS4, PROXY_SOCKS5 }
+
+		public static string GetProxySchemePrefix(ProxyType type)
+		{
+			return type == ProxyType.PROXY_HTTP ? "http://" : "";
+		}
+
 		/// <summary>
 		/// Address of the store (the settings file's StoreUrl).
 		/// </summary>

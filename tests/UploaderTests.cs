@@ -1,0 +1,60 @@
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using AlnoZa.SimpleLogger;
+using AlnoZa.Utils;
+using AlnoZa.YouTubeUploader;
+using AlnoZa.YouTubeUploader.StandIn;
+using Xunit;
+
+namespace FreeVideoToApp.Tests
+{
+	public class UploaderTests
+	{
+		/// <summary>
+		/// Uploads the file to a stand-in service started on a free loopback port; returns the
+		/// uploader once it reports completion.
+		/// </summary>
+		private static Uploader Upload(string file, string folder, bool hasChannel)
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			string address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			using (new YouTubeServiceStandIn(address, "someone", "secret", folder, hasChannel))
+			{
+				PropsProvider props = new PropsProvider(null);
+				props.Set(Uploader.YouTubeClientLoginUrl_PN, address + "/accounts/ClientLogin");
+				props.Set(Uploader.YouTubeUploadAddress_PN, address);
+				Log.Init(Path.Combine(Path.GetTempPath(), "FreeVideoToApp.Tests.log"));
+				Uploader uploader = new Uploader(props, Log.Instance(), "someone", "secret");
+				ManualResetEvent done = new ManualResetEvent(false);
+				uploader.OnCompleteHandler += (s, e) => done.Set();
+				uploader.Upload("A title", "A description", 1, "tag1 tag2", false, file);
+				Assert.True(done.WaitOne(20000), "the upload did not complete");
+				return uploader;
+			}
+		}
+
+		[Fact]
+		public void AnUploadStoresTheFileAndGivesItsVideoLink()
+		{
+			string file = Media.Video("one.mp4", 1, 1);
+			string folder = Path.Combine(Media.Dir, "uploads");
+			Uploader uploader = Upload(file, folder, true);
+			Assert.Equal(YTConstants.UploaderError.Success, uploader.ResultCode);
+			string id = YouTubeServiceStandIn.VideoId(File.ReadAllBytes(file));
+			Assert.Equal("http://www.youtube.com/watch?v=" + id, uploader.VideoLink);
+			Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(folder, id)));
+		}
+
+		[Fact]
+		public void AnAccountRefusedUploadsEndsAsAnInvalidLoginWithoutRetries()
+		{
+			Uploader uploader = Upload(Media.Video("one.mp4", 1, 1), Path.Combine(Media.Dir, "uploads"), false);
+			Assert.Equal(YTConstants.UploaderError.InvalidLogin, uploader.ResultCode);
+			Assert.Null(uploader.VideoLink);
+		}
+	}
+}
