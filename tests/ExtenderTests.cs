@@ -44,7 +44,7 @@ namespace FreeVideoToApp.Tests
 						bool done = false;
 						Ui.OnModal(editor =>
 						{
-							Assert.Equal("Please select a category:", editor.Controls["m_lblPleaseSelectCategory"].Text);
+							Assert.Equal("Format category:", editor.Controls["m_lblPleaseSelectCategory"].Text);
 							((ComboBox)editor.Controls["m_cmbCategories"]).SelectedIndex = 2;
 							done = editor.Controls["m_btnBack"].Enabled;
 							(accept ? editor.AcceptButton : editor.CancelButton).PerformClick();

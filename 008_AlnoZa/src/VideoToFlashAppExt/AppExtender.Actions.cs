@@ -4,20 +4,17 @@ namespace AlnoZa.VideoToFlashAppExt
     using System.Drawing;
     using System.Windows.Forms;
     using AlnoZa.AppFxApi;
-    using AlnoZa.CategorizedByFormatAppExt;
     using AlnoZa.HtmlSWFGenerator;
     using AlnoZa.Utils;
 
     public partial class AppExtender
     {
-        private IPropMan propman;
         private Point playerSize;
 
         public void Init(ILogWriter log, Form mainForm, ILocalizedFormList locMgr, IPropsCache props, IPropMan propman, string regKey)
         {
             AppExtender.log = log;
             this.form = mainForm;
-            this.propman = propman;
             this.props = props;
             this.propsReader = props as IPropsReader;
             this.registryProps = new RegistryPropsWriter(regKey);
@@ -85,9 +82,6 @@ namespace AlnoZa.VideoToFlashAppExt
                         }
                         this.convertedFiles.Clear();
                         break;
-
-                    default:
-                        return NestedCategorizer.DoAction(this.appExtender, action, form, obj1, obj2, log, this.propman);
                 }
             }
             catch (Exception e)

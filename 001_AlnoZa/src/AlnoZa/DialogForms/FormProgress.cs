@@ -38,11 +38,7 @@ namespace AlnoZa.DialogForms
 		{
 			this.cancel = cancel;
 			Owner = owner;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(460, 300);
+			DialogLayout.Init(this, 460, 300, null, null);
 
 			lines.SetBounds(12, 12, 436, 150);
 			lines.View = View.Details;

@@ -31,22 +31,12 @@ namespace AlnoZa.DialogForms
 			registry = new Regedit(Regedit.HKEY.CURRENT_USER, regKey, true);
 			pattern = registry.GetValue(NameFormat_RN, appendSuffix ? "{name}{suffix}" : "{name}");
 
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(360, 130);
+			DialogLayout.Init(this, 360, 130, btnOK, btnCancel);
 			lblPattern.SetBounds(12, 12, 336, 18);
 			txtPattern.SetBounds(12, 32, 336, 20);
 			lblExample.SetBounds(12, 60, 336, 18);
-			btnOK.SetBounds(186, 92, 78, 28);
-			btnCancel.SetBounds(270, 92, 78, 28);
-			btnOK.DialogResult = DialogResult.OK;
-			btnCancel.DialogResult = DialogResult.Cancel;
-			AcceptButton = btnOK;
-			CancelButton = btnCancel;
 			txtPattern.TextChanged += (s, e) => lblExample.Text = Format(txtPattern.Text, "video", true);
-			Controls.AddRange(new Control[] { lblPattern, txtPattern, lblExample, btnOK, btnCancel });
+			Controls.AddRange(new Control[] { lblPattern, txtPattern, lblExample });
 			SetCulture(null);
 		}
 

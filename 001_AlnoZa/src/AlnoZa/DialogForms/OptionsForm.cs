@@ -38,25 +38,15 @@ namespace AlnoZa.DialogForms
 
 		public OptionsFormBase()
 		{
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(360, 200);
+			DialogLayout.Init(this, 360, 200, btnOK, btnCancel);
 			lblLanguage.SetBounds(12, 15, 100, 20);
 			cmbLanguage.SetBounds(120, 12, 228, 21);
 			lblTheme.SetBounds(12, 45, 100, 20);
 			cmbTheme.SetBounds(120, 42, 228, 21);
 			cmbLanguage.DropDownStyle = cmbTheme.DropDownStyle = ComboBoxStyle.DropDownList;
 			btnCheckUpdates.SetBounds(12, 160, 130, 28);
-			btnOK.SetBounds(186, 160, 78, 28);
-			btnCancel.SetBounds(270, 160, 78, 28);
-			btnOK.DialogResult = DialogResult.OK;
-			btnCancel.DialogResult = DialogResult.Cancel;
-			AcceptButton = btnOK;
-			CancelButton = btnCancel;
 			btnCheckUpdates.Click += (s, e) => { if (CheckUpdatesClicked != null) CheckUpdatesClicked(this, EventArgs.Empty); };
-			Controls.AddRange(new Control[] { lblLanguage, cmbLanguage, lblTheme, cmbTheme, btnCheckUpdates, btnOK, btnCancel });
+			Controls.AddRange(new Control[] { lblLanguage, cmbLanguage, lblTheme, cmbTheme, btnCheckUpdates });
 
 			// The neutral language, and each culture whose resources ship beside the program.
 			cultures.Add("en");

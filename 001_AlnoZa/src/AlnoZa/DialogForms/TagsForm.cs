@@ -24,11 +24,7 @@ namespace AlnoZa.DialogForms
 		public TagsForm(ILogWriter log)
 		{
 			this.log = log;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(360, 280);
+			DialogLayout.Init(this, 360, 280, btnOK, btnCancel);
 			for (int i = 0; i < fields.Length; i++)
 			{
 				labels[i] = new Label();
@@ -39,13 +35,7 @@ namespace AlnoZa.DialogForms
 				Controls.Add(fields[i]);
 			}
 			chkArtwork.SetBounds(110, 208, 238, 22);
-			btnOK.SetBounds(186, 242, 78, 28);
-			btnCancel.SetBounds(270, 242, 78, 28);
-			btnOK.DialogResult = DialogResult.OK;
-			btnCancel.DialogResult = DialogResult.Cancel;
-			AcceptButton = btnOK;
-			CancelButton = btnCancel;
-			Controls.AddRange(new Control[] { chkArtwork, btnOK, btnCancel });
+			Controls.Add(chkArtwork);
 			SetCulture(null);
 		}
 

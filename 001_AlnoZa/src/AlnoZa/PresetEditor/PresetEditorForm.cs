@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using AlnoZa.AppFx;
 using AlnoZa.AppFxApi;
 using Defs = AlnoZa.AppFxApi.Defs;
+using AlnoZa.DialogForms;
 using AlnoZa.Presets;
 using AlnoZa.Resources;
 using AlnoZa.Utils;
@@ -23,8 +24,8 @@ namespace AlnoZa.PresetEditor
 		private readonly Label m_lblPleaseSelectCategory = new Label { Name = "m_lblPleaseSelectCategory" };
 		private readonly ComboBox m_cmbCategories = new ComboBox { Name = "m_cmbCategories" };
 		private readonly CheckBox m_chkTags = new CheckBox { Name = "m_chkTags", AutoCheck = false };
-		private readonly Button m_btnBack = new Button { Name = "m_btnBack", DialogResult = DialogResult.OK };
-		private readonly Button btnCancel = new Button { DialogResult = DialogResult.Cancel };
+		private readonly Button m_btnBack = new Button { Name = "m_btnBack" };
+		private readonly Button btnCancel = new Button();
 		private readonly Button btnNew = new Button();
 		private readonly TextBox txtName = new TextBox(), txtDescription = new TextBox(), txtExtension = new TextBox();
 		private readonly ComboBox cmbVideoFormat = new ComboBox(), cmbAudioFormat = new ComboBox();
@@ -42,11 +43,7 @@ namespace AlnoZa.PresetEditor
 		public PresetEditorForm()
 		{
 			Name = "CategoriesForm";
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(420, 476);
+			DialogLayout.Init(this, 420, 476, m_btnBack, btnCancel);
 			numFrameRate.DecimalPlaces = 3;
 			cmbVideoFormat.DropDownStyle = cmbAudioFormat.DropDownStyle = ComboBoxStyle.DropDownList;
 			Control[] fields = { txtName, txtDescription, m_cmbCategories, txtExtension, cmbVideoFormat, lblCodec, numWidth, numHeight, numFrameRate,
@@ -61,11 +58,7 @@ namespace AlnoZa.PresetEditor
 			}
 			m_chkTags.SetBounds(12, 404, 396, 22);
 			btnNew.SetBounds(12, 436, 100, 28);
-			m_btnBack.SetBounds(224, 436, 90, 28);
-			btnCancel.SetBounds(318, 436, 90, 28);
-			Controls.AddRange(new Control[] { m_chkTags, btnNew, m_btnBack, btnCancel });
-			AcceptButton = m_btnBack;
-			CancelButton = btnCancel;
+			Controls.AddRange(new Control[] { m_chkTags, btnNew });
 			cmbVideoFormat.SelectedIndexChanged += (s, e) => VideoFormatChanged();
 			btnNew.Click += (s, e) => AddNewPreset();
 			SetCulture(null);
