@@ -56,5 +56,22 @@ namespace FreeVideoToApp.Tests
 			Assert.Equal(YTConstants.UploaderError.InvalidLogin, uploader.ResultCode);
 			Assert.Null(uploader.VideoLink);
 		}
+
+		[Fact]
+		public void AThrottledMediaSourceReadsNoFasterThanItsCap()
+		{
+			string file = Media.Video("five.mkv", 5, 1);
+			long length = new FileInfo(file).Length;
+			MediaFileSourceEx source = new MediaFileSourceEx(file, "video/x-matroska") { MaxReadSpeed = 100 };
+			Assert.Equal(length, source.ContentLength);
+			System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+			using (Stream stream = source.GetDataStream())
+			{
+				byte[] buffer = new byte[8192];
+				while (stream.Read(buffer, 0, buffer.Length) > 0) { }
+			}
+			// 100 bytes a millisecond: the whole file takes length / 100 ms at the least
+			Assert.InRange(watch.ElapsedMilliseconds, length / 100 / 2, long.MaxValue);
+		}
 	}
 }
