@@ -319,20 +319,15 @@ namespace AlnoZa.VideoFileToIPOD
 			string args = "-nostdin -y -loglevel error -nostats -progress pipe:1 " + intervalArgs + "-i " + Quote(inputFile) + " " +
 				string.Join(" ", outputArgs.ToArray()) + " " + Quote(outFileName);
 			process = Start("ffmpeg", args);
-			process.OutputDataReceived += (s, e) =>
-			{
-				// progress lines: out_time_us=1234567 (microseconds)
-				if (e.Data != null && e.Data.StartsWith("out_time_us="))
-				{
-					long us;
-					if (long.TryParse(e.Data.Substring(12), out us) && us >= 0) processed = us / 1e6;
-				}
-			};
-			process.ErrorDataReceived += (s, e) => { };
 			process.Start();
 			lock (running) running.Add(process);
-			process.BeginOutputReadLine();
-			process.BeginErrorReadLine();
+			Drain(process.StandardOutput, line =>
+			{
+				// progress lines: out_time_us=1234567 (microseconds)
+				long us;
+				if (line.StartsWith("out_time_us=") && long.TryParse(line.Substring(12), out us) && us >= 0) processed = us / 1e6;
+			});
+			Drain(process.StandardError, line => { });
 		}
 
 		public void GetTimeProcessedEx(out double position, out TDVSConverterErrorCode error)
@@ -397,12 +392,24 @@ namespace AlnoZa.VideoFileToIPOD
 			using (Process p = Start(program, args))
 			{
 				p.Start();
-				p.ErrorDataReceived += (s, e) => { };
-				p.BeginErrorReadLine();
+				Drain(p.StandardError, line => { });
 				output = p.StandardOutput.ReadToEnd();
 				p.WaitForExit();
 				return p.ExitCode;
 			}
+		}
+
+		/// <summary>
+		/// Reads a child's output on a thread of its own, so that a long conversion holds no
+		/// thread-pool thread.
+		/// </summary>
+		private static void Drain(System.IO.TextReader reader, Action<string> onLine)
+		{
+			new System.Threading.Thread(() =>
+			{
+				string line;
+				while ((line = reader.ReadLine()) != null) onLine(line);
+			}) { IsBackground = true }.Start();
 		}
 
 		private static string Quote(string arg)
