@@ -105,6 +105,8 @@ namespace FreeVideoToApp.Tests
 
 					Ui.Call(main, "btnCutCurDown_Click", null, EventArgs.Empty);
 					Assert.Equal(new[] { b, a, c }, rows());
+					Assert.True(enabled("btnMoveCutCurUp"));
+					Assert.All(list.Items.Cast<ListViewItem>(), row => Assert.Equal(row.Bounds.Y, row.SubItems[1].Bounds.Y));
 					list.SelectedIndices.Clear();
 					list.Items[2].Selected = true;
 					Ui.Call(main, "btnCutCurUp_Click", null, EventArgs.Empty);
@@ -146,6 +148,33 @@ namespace FreeVideoToApp.Tests
 					Ui.Call(main, "contextMenuStrip_Opening", null, new CancelEventArgs());
 					Assert.False(((ToolStripMenuItem)tracks.DropDownItems[0]).Checked);
 					Assert.True(((ToolStripMenuItem)tracks.DropDownItems[1]).Checked);
+				}
+			});
+		}
+
+		[Fact]
+		public void OutputNamesOverwriteNeitherEarlierOutputsNorFilesInTheFolder()
+		{
+			string video = Media.Video("one.mp4", 1, 1);
+			string[] clips = new[] { "a", "b", "c" }.Select(dir => Path.Combine(Media.Dir, dir, "clip.mp4")).ToArray();
+			foreach (string clip in clips)
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(clip));
+				File.Copy(video, clip, true);
+			}
+			Ui.Run(() =>
+			{
+				using (Main main = Ui.NewMain())
+				{
+					foreach (string clip in clips) main.AddFileToList(clip);
+					Func<string[]> names = () => ((System.Collections.Generic.IList<ConversionItem>)Ui.Call(main, "PrepareItems", false)).Select(i => Path.GetFileName(i.OutFileName)).ToArray();
+					Assert.Equal(new[] { "clip.mp4", "clip(1).mp4", "clip(2).mp4" }, names());
+
+					Ui.Field<ComboBox>(main, "cmbPreset").SelectedIndex = 1;
+					string folder = Ui.Field<TextBox>(main, "txtOutputFolder").Text;
+					Directory.CreateDirectory(folder);
+					File.WriteAllText(Path.Combine(folder, "clip.avi"), "");
+					Assert.Equal(new[] { "clip(1).avi", "clip(2).avi", "clip(3).avi" }, names());
 				}
 			});
 		}

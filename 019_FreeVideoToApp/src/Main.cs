@@ -981,19 +981,14 @@ namespace FreeVideoToApp
 				item = (ConversionItem)this.listView.Items[i].Tag;
 			}
 
+			GetnameFormatForm().Extension = oldExt;
 			item.OutFileName = Path.Combine(txtOutputFolder.Text, FileUtils.MakeSafeName(GetnameFormatForm().GetName(Path.GetFileNameWithoutExtension(item.FileName), true)));
-			if (File.Exists(item.OutFileName))
-			{
-				item.OutFileName = FileUtils.AppendIndexToFileName(item.OutFileName);
-			}
-
-			string onlyOutFileName = Path.GetFileNameWithoutExtension(item.OutFileName);
 			// addedNames holds the bare names already given to earlier items of this batch. The
 			// caller must add each result before asking for the next one, or two rows with the
 			// same source name end up with the same output path.
-			if (addedNames.Contains(onlyOutFileName))
+			if (File.Exists(item.OutFileName) || addedNames.Contains(Path.GetFileNameWithoutExtension(item.OutFileName)))
 			{
-				item.OutFileName = Path.GetDirectoryName(item.OutFileName) + StringsOnl.BackSlash + FileUtils.AppendIndexToFileName(onlyOutFileName) + Path.GetExtension(item.OutFileName);
+				item.OutFileName = FileUtils.AppendIndexToFileName(item.OutFileName, addedNames);
 			}
 
 			// The comparison ignores case. With a preset extension of ".mp4", a name already
@@ -1567,6 +1562,7 @@ namespace FreeVideoToApp
 					}
 				}
 				tr.Close();
+				RefreshControls();
 				if (sb.Length > 0)
 				{
 					MessageBox.Show(CommonData.FilesNotOpened + "\r\n\r\n" + sb.ToString(), "Error!");
@@ -1690,12 +1686,12 @@ namespace FreeVideoToApp
 			}
 			// SelectedIndices come in ascending order, so a block of selected rows moves up one
 			// step without rows overtaking each other. Each row is swapped with the one above by
-			// cloning both.
+			// moving that one below it.
 			foreach (int idx in listView.SelectedIndices)
 			{
-				ListViewItem toto = (ListViewItem)listView.Items[idx].Clone();
-				listView.Items[idx] = (ListViewItem)listView.Items[idx - 1].Clone();
-				listView.Items[idx - 1] = toto;
+				ListViewItem toto = listView.Items[idx - 1];
+				listView.Items.RemoveAt(idx - 1);
+				listView.Items.Insert(idx, toto);
 				listView.Focus();
 				listView.Items[idx].Selected = false;
 				listView.Items[idx - 1].Focused = true;
@@ -1703,6 +1699,7 @@ namespace FreeVideoToApp
 				listView.Items[idx - 1].EnsureVisible();
 			}
 			listView.EndUpdate();
+			RefreshCurrentRow();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1723,9 +1720,9 @@ namespace FreeVideoToApp
 			for (int i = cnt - 1; i >= 0; i--)
 			{
 				idx = listView.SelectedIndices[i];
-				ListViewItem toto = (ListViewItem)listView.Items[idx].Clone();
-				listView.Items[idx] = (ListViewItem)listView.Items[idx + 1].Clone();
-				listView.Items[idx + 1] = toto;
+				ListViewItem toto = listView.Items[idx + 1];
+				listView.Items.RemoveAt(idx + 1);
+				listView.Items.Insert(idx, toto);
 				listView.Focus();
 				listView.Items[idx].Selected = false;
 				listView.Items[idx + 1].Focused = true;
@@ -1733,6 +1730,7 @@ namespace FreeVideoToApp
 				listView.Items[idx + 1].EnsureVisible();
 			}
 			listView.EndUpdate();
+			RefreshCurrentRow();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

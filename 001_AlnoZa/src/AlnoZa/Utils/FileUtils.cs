@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
@@ -34,10 +35,11 @@ namespace AlnoZa.Utils
 		}
 
 		/// <summary>
-		/// Adds the first index that names no existing file: "a.mp4" becomes "a(1).mp4" or
-		/// "a(2).mp4"; a bare name gets the index at its end.
+		/// Adds the first index that names no existing file and, when given, none of takenNames
+		/// (bare names, without folder and extension): "a.mp4" becomes "a(1).mp4" or "a(2).mp4";
+		/// a bare name gets the index at its end.
 		/// </summary>
-		public static string AppendIndexToFileName(string fileName)
+		public static string AppendIndexToFileName(string fileName, ICollection<string> takenNames = null)
 		{
 			string ext = Path.GetExtension(fileName);
 			string stem = fileName.Substring(0, fileName.Length - ext.Length);
@@ -47,7 +49,7 @@ namespace AlnoZa.Utils
 			{
 				result = stem + "(" + index++ + ")" + ext;
 			}
-			while (File.Exists(result) || Directory.Exists(result));
+			while (File.Exists(result) || Directory.Exists(result) || (takenNames != null && takenNames.Contains(Path.GetFileNameWithoutExtension(result))));
 			return result;
 		}
 
