@@ -64,8 +64,14 @@ namespace FreeVideoToApp.Example
 			single.Progress = 40;
 			playlist.State = DownloadListItem.ItemState.Paused;
 
-			PremiumSubscription premium = new PremiumSubscription { Location = new Point(10, 300) };
-			premium.CloseSubscription += () => Console.WriteLine("Premium panel closed");
+			PremiumSubscription premium = new PremiumSubscription { Location = new Point(10, 300), ShowBackground = true };
+			// its close button shows while the cursor is over its screen position
+			premium.MouseEnter += (s, e) => premium.GlobalLocation = premium.PointToScreen(Point.Empty);
+			premium.CloseSubscription += () =>
+			{
+				Console.WriteLine("Premium panel closed");
+				form.Controls.Remove(premium);
+			};
 
 			SearchTextBox search = new SearchTextBox { Location = new Point(790, 10), Size = new Size(190, 22) };
 			search.SearchTextChanged += (s, e) => Console.WriteLine("Search: " + search.Text);

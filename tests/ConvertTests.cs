@@ -38,6 +38,23 @@ namespace FreeVideoToApp.Tests
 		}
 
 		[Fact]
+		public void EachRunOfASessionListsItsFile()
+		{
+			string video = Media.Video("one.mp4", 1, 1);
+			Ui.Run(() =>
+			{
+				using (Main main = Ui.NewMain())
+				{
+					main.AddFileToList(video);
+					for (int run = 0; run < 3; run++)
+					{
+						Assert.Contains(video, Ui.Convert(main));
+					}
+				}
+			});
+		}
+
+		[Fact]
 		public void AFailingFileIsCountedAndTheNextStillConverts()
 		{
 			string broken = Path.Combine(Media.Dir, "broken.mp4");

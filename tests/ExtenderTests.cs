@@ -45,13 +45,15 @@ namespace FreeVideoToApp.Tests
 						Ui.OnModal(editor =>
 						{
 							Assert.Equal("Format category:", editor.Controls["m_lblPleaseSelectCategory"].Text);
-							((ComboBox)editor.Controls["m_cmbCategories"]).SelectedIndex = 2;
 							done = editor.Controls["m_btnBack"].Enabled;
+							((ComboBox)editor.Controls["m_cmbCategories"]).SelectedIndex = 2;
 							(accept ? editor.AcceptButton : editor.CancelButton).PerformClick();
 						});
 						Ui.Call(main, "btnEditPresets_Click", null, EventArgs.Empty);
 						return done;
 					};
+					mainCategories.SelectedIndex = 1;
+					Assert.True(edit(false));
 					mainCategories.SelectedIndex = 0;
 					Assert.False(edit(false));
 					mainCategories.SelectedIndex = 1;

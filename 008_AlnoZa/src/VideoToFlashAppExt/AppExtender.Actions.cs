@@ -76,6 +76,8 @@ namespace AlnoZa.VideoToFlashAppExt
 
                     case Defs.ACT.Convert_OnFinished:
                         this.props.Set(Defs.PN.OutputFolder.ToString(), (string)obj1);
+                        foreach (ConversionItem converted in this.convertedFiles)
+                            ((ConversionInfo)converted.Info).OriginalVideoWidth = this.playerSize.X;
                         if (this.showHTML.Checked)
                         {
                             GenerateHtml(this.playerSize);

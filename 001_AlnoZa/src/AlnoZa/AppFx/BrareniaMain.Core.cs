@@ -186,7 +186,9 @@ namespace AlnoZa.AppFx
 		/// </summary>
 		protected void LaunchPremiumMembershipOffer()
 		{
-			PremiumSubscription offer = new PremiumSubscription();
+			PremiumSubscription offer = new PremiumSubscription { ShowBackground = true };
+			// its close button shows while the cursor is over its screen position
+			offer.MouseEnter += (s, e) => offer.GlobalLocation = offer.PointToScreen(Point.Empty);
 			offer.Location = new Point((ClientSize.Width - offer.Width) / 2, (ClientSize.Height - offer.Height) / 2);
 			offer.CloseSubscription += () => { Controls.Remove(offer); offer.Dispose(); };
 			Controls.Add(offer);

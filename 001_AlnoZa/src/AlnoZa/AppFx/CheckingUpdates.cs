@@ -116,8 +116,6 @@ namespace AlnoZa.AppFx
 
                 if (result == DialogResult.Yes)
                 {
-                    Process proc = new Process();
-                   
                     string urlSubstring = Programs.GetProgramPageUrlSubstring((Programs.ID) programID);
                     // With language "de", the URL is CompanyRootUrl + "de/" + the page substring.
                     // With no language, the substring follows the root directly.
@@ -125,9 +123,7 @@ namespace AlnoZa.AppFx
                         Programs.CompanyRootUrl + urlSubstring :
                         Programs.CompanyRootUrl + language + "/" + urlSubstring;
 
-                    // Starting a URL as the file name opens it with the shell's default handler.
-                    proc.StartInfo.FileName = fullUrl;
-                    proc.Start();
+                    NetUtils.OpenUrlInBrowser(fullUrl);
                 }
             }
             else

@@ -107,6 +107,8 @@ namespace AlnoZa.DialogForms
 			UpdateCaption(0);
 			if (!Visible)
 			{
+				// Mono keeps the result of the last run, which OnFormClosing reads
+				DialogResult = DialogResult.None;
 				ShowDialog(Owner);
 			}
 		}
@@ -194,6 +196,29 @@ namespace AlnoZa.DialogForms
 		{
 			base.OnHandleCreated(e);
 			ready = true;
+		}
+
+		/// <summary>
+		/// Mono destroys the handle when ShowDialog ends; lines posted before the next one exists
+		/// would be lost, so the worker waits for it again.
+		/// </summary>
+		protected override void OnHandleDestroyed(EventArgs e)
+		{
+			ready = false;
+			base.OnHandleDestroyed(e);
+		}
+
+		/// <summary>
+		/// The user's close box during a run does what Stop does; HideAndClear closes with OK.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if (e.CloseReason == CloseReason.UserClosing && DialogResult != DialogResult.OK && displayMode != ProgressDisplayMode.Completed)
+			{
+				e.Cancel = true;
+				cancel();
+			}
 		}
 
 		private void btnStop_Click(object sender, EventArgs e)

@@ -112,8 +112,8 @@ namespace AlnoZa.PresetEditor
 				index = collection.Presets.Count;
 				collection.Presets.Add(edited.Clone());
 			}
-			Show(collection.Presets[index]);
 			Action(Defs.ACT.ActFormLoad, null, null);
+			Show(collection.Presets[index]);
 			Action(Defs.ACT.ActSetTagsEnableState, null, null);
 
 			if (ShowDialog(owner) != DialogResult.OK)
@@ -146,6 +146,8 @@ namespace AlnoZa.PresetEditor
 		private void Show(Preset shown)
 		{
 			preset = shown;
+			// before the category text, whose change has the extender check the preset's format
+			Action(Defs.ACT.ActPresetSelected, preset, null);
 			m_cmbCategories.Items.Clear();
 			foreach (string category in collection.Categories) m_cmbCategories.Items.Add(category);
 			txtName.Text = preset.Name;
@@ -206,7 +208,6 @@ namespace AlnoZa.PresetEditor
 
 		private void ShowTaggable()
 		{
-			Action(Defs.ACT.ActPresetSelected, preset, null);
 			m_chkTags.Visible = extender != null;
 			m_chkTags.Checked = extender != null && true.Equals(extender.Get("TaggableFormatIsSelected"));
 		}
