@@ -50,6 +50,10 @@ namespace FreeVideoToApp.Tests
 					{
 						Assert.Contains(video, Ui.Convert(main));
 					}
+					// nothing of the runs keeps working once they are done
+					TimeSpan cpu = System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime;
+					Ui.Pump(1000);
+					Assert.InRange((System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime - cpu).TotalMilliseconds, 0, 500);
 				}
 			});
 		}

@@ -36,6 +36,8 @@ namespace AlnoZa.Utils
 
 		public static void PlayFinishSound(FinishSound sound)
 		{
+			// Mono plays through ALSA; with no sound card its player spins on a pool thread for good
+			if (Environment.OSVersion.Platform == PlatformID.Unix && !(Directory.Exists("/dev/snd") && Directory.GetFiles("/dev/snd", "pcm*").Length > 0)) return;
 			(sound == FinishSound.Success ? SystemSounds.Asterisk : SystemSounds.Hand).Play();
 		}
 
