@@ -48,7 +48,8 @@ namespace FreeVideoToApp.Tests
 					main.AddFileToList(video);
 					for (int run = 0; run < 3; run++)
 					{
-						Assert.Contains(video, Ui.Convert(main));
+						// the second summary is closed with its close box
+						Assert.Single(Ui.Convert(main, null, run == 1), line => line == video);
 					}
 					// nothing of the runs keeps working once they are done
 					TimeSpan cpu = System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime;

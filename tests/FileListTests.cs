@@ -194,6 +194,13 @@ namespace FreeVideoToApp.Tests
 						dialog.AcceptButton.PerformClick();
 					});
 					Ui.Call(main, "btnNameFormat_Click", null, EventArgs.Empty);
+					// opened again, the close box keeps the pattern chosen
+					Ui.OnModal(dialog =>
+					{
+						dialog.Controls.OfType<TextBox>().Single().Text = "{name}-y";
+						dialog.Close();
+					});
+					Ui.Call(main, "btnNameFormat_Click", null, EventArgs.Empty);
 					var items = (System.Collections.Generic.IList<ConversionItem>)Ui.Call(main, "PrepareItems", false);
 					Assert.Equal("three_iPod-x.mp4", Path.GetFileName(items[0].OutFileName));
 					Assert.Equal(Ui.Field<TextBox>(main, "txtOutputFolder").Text, Path.GetDirectoryName(items[0].OutFileName));

@@ -139,9 +139,9 @@ namespace FreeVideoToApp.Tests
 		/// <summary>
 		/// Converts the list with the Convert button's handler; answers the progress window by
 		/// calling during (with it, while it converts) and, once it shows the summary, returns its
-		/// lines and closes it.
+		/// lines and closes it (with its close box when closeBox is set).
 		/// </summary>
-		public static string[] Convert(Main main, Action<FormProgress> during = null)
+		public static string[] Convert(Main main, Action<FormProgress> during = null, bool closeBox = false)
 		{
 			string[] lines = new string[0];
 			DateTime deadline = DateTime.Now.AddMinutes(2);
@@ -154,7 +154,7 @@ namespace FreeVideoToApp.Tests
 				{
 					lines = Field<ListView>(progress, "lines").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 					timer.Stop();
-					progress.HideAndClear();
+					if (closeBox) progress.Close(); else progress.HideAndClear();
 				}
 				else if (during != null)
 				{

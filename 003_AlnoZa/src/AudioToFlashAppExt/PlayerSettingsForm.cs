@@ -58,6 +58,7 @@ namespace AlnoZa.AudioToFlashAppExt {
     }
 
     private DialogResult ShowDialogFor (IWin32Window owner) {
+      DialogResult = DialogResult.None;
       return ShowDialog (owner);
     }
 

@@ -126,6 +126,7 @@ namespace AlnoZa.VideoToFlashAppExt
 
         private DialogResult ShowDialogOver(IWin32Window owner)
         {
+            DialogResult = DialogResult.None;
             return ShowDialog(owner);
         }
 

@@ -94,6 +94,18 @@ namespace AlnoZa.AppFx
 			suppressWndProc = false;
 		}
 
+		/// <summary>
+		/// Mono's ShowDialog keeps the result of the last showing, which a close box would return.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			if (Visible)
+			{
+				DialogResult = DialogResult.None;
+			}
+			base.OnVisibleChanged(e);
+		}
+
 		protected override void WndProc(ref Message m)
 		{
 			base.WndProc(ref m);

@@ -107,8 +107,6 @@ namespace AlnoZa.DialogForms
 			UpdateCaption(0);
 			if (!Visible)
 			{
-				// Mono keeps the result of the last run, which OnFormClosing reads
-				DialogResult = DialogResult.None;
 				ShowDialog(Owner);
 			}
 		}
@@ -209,7 +207,8 @@ namespace AlnoZa.DialogForms
 		}
 
 		/// <summary>
-		/// The user's close box during a run does what Stop does; HideAndClear closes with OK.
+		/// The user's close box during a run does what Stop does; a close that goes through clears as
+		/// Close does. HideAndClear closes with OK.
 		/// </summary>
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
@@ -218,6 +217,11 @@ namespace AlnoZa.DialogForms
 			{
 				e.Cancel = true;
 				cancel();
+			}
+			else if (!e.Cancel)
+			{
+				lines.Items.Clear();
+				barFile.Value = barTotal.Value = 0;
 			}
 		}
 
