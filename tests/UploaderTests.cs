@@ -2,6 +2,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using AlnoZa.SimpleLogger;
 using AlnoZa.Utils;
 using AlnoZa.YouTubeUploader;
@@ -13,10 +14,10 @@ namespace FreeVideoToApp.Tests
 	public class UploaderTests
 	{
 		/// <summary>
-		/// Uploads the file to a stand-in service started on a free loopback port; returns the
-		/// uploader once it reports completion.
+		/// Uploads the file to a stand-in service started on a free loopback port, signing in with
+		/// the password given, at most 6 retries; returns the uploader once it reports completion.
 		/// </summary>
-		private static Uploader Upload(string file, string folder, bool hasChannel)
+		private static Uploader Upload(string file, string folder, bool hasChannel, string password = "secret")
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
@@ -27,8 +28,9 @@ namespace FreeVideoToApp.Tests
 				PropsProvider props = new PropsProvider(null);
 				props.Set(Uploader.YouTubeClientLoginUrl_PN, address + "/accounts/ClientLogin");
 				props.Set(Uploader.YouTubeUploadAddress_PN, address);
+				props.Set(Uploader.CONFIG_RETRYCOUNT, 6);
 				Log.Init(Path.Combine(Path.GetTempPath(), "FreeVideoToApp.Tests.log"));
-				Uploader uploader = new Uploader(props, Log.Instance(), "someone", "secret");
+				Uploader uploader = new Uploader(props, Log.Instance(), "someone", password);
 				ManualResetEvent done = new ManualResetEvent(false);
 				uploader.OnCompleteHandler += (s, e) => done.Set();
 				uploader.Upload("A title", "A description", 1, "tag1 tag2", false, file);
@@ -55,6 +57,25 @@ namespace FreeVideoToApp.Tests
 			Uploader uploader = Upload(Media.Video("one.mp4", 1, 1), Path.Combine(Media.Dir, "uploads"), false);
 			Assert.Equal(YTConstants.UploaderError.InvalidLogin, uploader.ResultCode);
 			Assert.Null(uploader.VideoLink);
+		}
+
+		[Fact]
+		public void AFailingUploadIsRetriedUntilItsRetryCountIsExceeded()
+		{
+			string folder = Path.Combine(Media.Dir, "retried");
+			string file = Media.Video("one.mp4", 1, 1);
+			// Three side by side, so that a retry's start and the completion check overlap more often
+			Task<Uploader>[] uploads = new Task<Uploader>[3];
+			for (int i = 0; i < uploads.Length; i++)
+			{
+				uploads[i] = Task.Run(() => Upload(file, folder, true, "wrong"));
+			}
+			foreach (Task<Uploader> upload in uploads)
+			{
+				Assert.Equal(YTConstants.UploaderError.RetryNumberExceeded, upload.Result.ResultCode);
+				Assert.Null(upload.Result.VideoLink);
+			}
+			Assert.Empty(Directory.GetFiles(folder));
 		}
 
 		[Fact]

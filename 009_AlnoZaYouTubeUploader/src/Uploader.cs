@@ -345,9 +345,14 @@ namespace AlnoZa.YouTubeUploader
 
         private bool Finished()
         {
-            if (this.queue.Count == 0 && this.retryQueue.Count == 0)
+            // Under the lock RetryRows holds while it moves a row from retryQueue to queue, so a
+            // row being retried is never seen in neither list.
+            lock (this)
             {
-                return true;
+                if (this.queue.Count == 0 && this.retryQueue.Count == 0)
+                {
+                    return true;
+                }
             }
 
             return false;
