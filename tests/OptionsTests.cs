@@ -103,13 +103,13 @@ namespace FreeVideoToApp.Tests
 			Directory.CreateDirectory(dir);
 			Programs.UpdateDirectoryUrl = new Uri(dir).AbsoluteUri;
 			string ours = FileVersionInfo.GetVersionInfo(Application.ExecutablePath).FileVersion;
+			Regedit registry = new Regedit(Regedit.HKEY.CURRENT_USER, @"Software\AlnoZa\FreeVideoToApp.Tests", true);
+			registry.SetValue("LastTime", 0L);
 			Func<string, string> check = version =>
 			{
 				File.WriteAllText(Path.Combine(dir, "BRARENIAUpdate.xml"), "<Updates><Version>" + version + "</Version></Updates>");
 				string caption = null;
 				Ui.OnModal(dialog => { caption = dialog.Text; dialog.Close(); });
-				Regedit registry = new Regedit(Regedit.HKEY.CURRENT_USER, @"Software\AlnoZa\FreeVideoToApp.Tests", true);
-				registry.SetValue("LastTime", 0L);
 				new CheckingUpdates(owner, 0, registry, "", true);
 				for (int i = 0; i < 100 && caption == null; i++) Ui.Pump(100);
 				return caption;
@@ -119,8 +119,9 @@ namespace FreeVideoToApp.Tests
 				using (owner = new Form())
 				{
 					owner.Show();
-					Assert.Equal(CommonData.Confirm, check("999.0.0.0"));
+					// a check that finds no update does not put off the next prompt
 					Assert.Equal(CommonData.Information, check(ours));
+					Assert.Equal(CommonData.Confirm, check("999.0.0.0"));
 				}
 			});
 		}

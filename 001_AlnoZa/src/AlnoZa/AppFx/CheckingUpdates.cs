@@ -82,6 +82,8 @@ namespace AlnoZa.AppFx
 
                 if (timeSpanSinceLast.Days >= period)
                 {
+                    // Only a shown prompt starts the period again.
+                    regedit.SetValue("LastTime", DateTime.Now.ToFileTime());
                     ShowResult(true);
                 }
             }
@@ -225,11 +227,6 @@ namespace AlnoZa.AppFx
 
         private string ParseXML(string pathToBRARENIAUpdateXML)
         {
-            // The timestamp is written before the manifest is read, so it is stored even if the
-            // download or parse then throws. CheckUpdates has already read the previous value, so
-            // the current run still compares against the old time.
-            regedit.SetValue("LastTime", DateTime.Now.ToFileTime());
-
             List<string> updateVersionInfo = new List<string>();
             List<string> updateKeyInfo = new List<string>();
             List<string> updateLinkInfo = new List<string>();
