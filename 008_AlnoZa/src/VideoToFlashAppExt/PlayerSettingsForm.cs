@@ -210,7 +210,9 @@ namespace AlnoZa.VideoToFlashAppExt
         private int GetID_TypeSizeFromData()
         {
             int playerType = playerTypesCmbx.SelectedIndex + 1;
-            int playerSize = playerSizesList.SelectedIndices[0] + 1;
+            // A click on the list's blank space leaves no size selected, and then the first size is
+            // taken.
+            int playerSize = (playerSizesList.SelectedIndices.Count > 0 ? playerSizesList.SelectedIndices[0] : 0) + 1;
 
             // Same mapping as the preview, so 5 at position 5 is saved as 507, not 505.
             if ((playerType == 5 || playerType == 6) && playerSize == 5)
