@@ -45,7 +45,7 @@ namespace FreeVideoToApp.Tests
 						Ui.OnModal(editor =>
 						{
 							Assert.Equal("Format category:", editor.Controls["m_lblPleaseSelectCategory"].Text);
-							done = editor.Controls["m_btnBack"].Enabled;
+							done = editor.Controls["m_btnDone"].Enabled;
 							((ComboBox)editor.Controls["m_cmbCategories"]).SelectedIndex = 2;
 							(accept ? editor.AcceptButton : editor.CancelButton).PerformClick();
 						});
@@ -64,13 +64,15 @@ namespace FreeVideoToApp.Tests
 		}
 
 		/// <summary>
-		/// Chooses a player type in the extender's player settings, opened with its Player button.
+		/// Chooses a player type in the extender's player settings, opened with its Player button,
+		/// and clears the list's selection, as a click on its blank space does.
 		/// </summary>
 		private static void ChoosePlayer(Main main, string button, string typeCombo, int type, string ok)
 		{
 			Ui.OnModal(dialog =>
 			{
 				Ui.Field<ComboBox>(dialog, typeCombo).SelectedIndex = type;
+				dialog.Controls.OfType<ListView>().Single().SelectedIndices.Clear();
 				Ui.Field<Button>(dialog, ok).PerformClick();
 			});
 			((Button)main.Controls[button]).PerformClick();
@@ -108,7 +110,8 @@ namespace FreeVideoToApp.Tests
 			{
 				using (Main main = Ui.NewMain(false, "AlnoZa.AudioToFlashAppExt.AppExtender"))
 				{
-					string folder = Ui.Field<TextBox>(main, "txtOutputFolder").Text;
+					string folder = Ui.Field<TextBox>(main, "txtOutputFolder").Text + "&Co";
+					Ui.Field<TextBox>(main, "txtOutputFolder").Text = folder;
 					string mp3 = Path.Combine(folder, "one.mp3");
 					Ui.Field<ComboBox>(main, "cmbPresetCategory").SelectedIndex = 1;
 					((CheckBox)main.Controls["checkShowExample"]).Checked = true;

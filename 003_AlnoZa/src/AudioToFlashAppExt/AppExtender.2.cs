@@ -99,11 +99,12 @@ namespace AlnoZa.AudioToFlashAppExt
                 {
                     string swfFileName = (string)it.OutFileName;
 
-                    // Output names containing '&' are renamed on disk with '_' in its place before
-                    // being added, so the generator only ever sees the renamed path.
-                    if( swfFileName.Contains( "&" ) )
+                    // Output file names containing '&' are renamed on disk with '_' in its place
+                    // before being added, so the generator only ever sees the renamed path. The
+                    // folder keeps its name.
+                    if( Path.GetFileName( swfFileName ).Contains( "&" ) )
                     {
-                        swfFileName = (string)it.OutFileName.Replace( '&', '_' );
+                        swfFileName = Path.Combine( Path.GetDirectoryName( swfFileName ), Path.GetFileName( swfFileName ).Replace( '&', '_' ) );
 
                         // File.Move throws if the target exists, so an index is appended to the
                         // new name instead of overwriting an earlier output.
@@ -166,7 +167,7 @@ namespace AlnoZa.AudioToFlashAppExt
             string strPath = _appPropsReader.GetString( Defs.PN.GEN_HTML_USE_WILDCARD_PATH.ToString() );
 
             if( strPath.EndsWith( @"(.htm)" ) )
-                strPath = strPath.Substring( 0, strPath.Length - 1 );
+                strPath = strPath.Substring( 0, strPath.Length - @"(.htm)".Length );
 
             string fileName = GetDateFileName();
             strPath = Path.Combine( strPath, fileName );

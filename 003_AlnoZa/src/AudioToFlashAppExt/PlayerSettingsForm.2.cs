@@ -170,8 +170,9 @@ namespace AlnoZa.AudioToFlashAppExt
                     break;
             }
 
-            // This needs a selected colour, and FillAspects and InitConfig always select one.
-            co = listAspect.SelectedIndices[0] + 1;
+            // A click on the list's blank space leaves no colour selected, and then the first
+            // colour is taken.
+            co = (listAspect.SelectedIndices.Count > 0 ? listAspect.SelectedIndices[0] : 0) + 1;
             return (pt * 100 + co);
 
         }

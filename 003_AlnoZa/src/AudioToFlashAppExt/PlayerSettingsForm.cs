@@ -226,9 +226,9 @@ namespace AlnoZa.AudioToFlashAppExt {
           t = 9;
           break;
       }
-      // Needs exactly one selected style. MultiSelect is off, so the first selected index is the
-      // choice.
-      return t * 100 + StyleImagesListControl.SelectedIndices[0] + 1;
+      // MultiSelect is off, so the first selected index is the choice. A click on the list's blank
+      // space leaves none selected, and then the first style is taken.
+      return t * 100 + (StyleImagesListControl.SelectedIndices.Count > 0 ? StyleImagesListControl.SelectedIndices[0] : 0) + 1;
     }
 
     private void SetProps () {

@@ -70,7 +70,7 @@ namespace AlnoZa.CategorizedByFormatAppExt
         public object DoAction(
             string action, Form form, object obj1, object obj2, object obj3 = null
         ) {
-            return DoAction(Defs.StringToAction(action), form, obj1, obj2, null);
+            return DoAction(Defs.StringToAction(action), form, obj1, obj2, obj3);
         }
 
         public object DoAction(
@@ -101,18 +101,19 @@ namespace AlnoZa.CategorizedByFormatAppExt
                     case Defs.ACT.DEF_EXT_PRESET_POST_UPDATE:
                         Preset preset = obj1 as Preset;
                         // Returns true only when the category equals obj2. Otherwise the category
-                        // is still reassigned and the method returns null.
+                        // is still reassigned and the method returns null. Either way it is the
+                        // extension without its dot, so ".flv" gives "FLV".
                         if (preset.Category == (string) obj2)
                         {
                             preset.Category =
-                                 preset.Extension.StartsWith("SWF")
+                                 preset.Extension.StartsWith(".")
                                  ? preset.Extension.ToUpper().Remove(0, 1)
                                  : preset.Extension.ToUpper();
 
                             return true;
                         }
                         preset.Category =
-                             preset.Extension.StartsWith("FLV")
+                             preset.Extension.StartsWith(".")
                              ? preset.Extension.ToUpper().Remove(0, 1)
                              : preset.Extension.ToUpper();
                         break;

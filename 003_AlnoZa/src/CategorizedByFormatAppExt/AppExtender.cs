@@ -78,7 +78,7 @@ namespace AlnoZa.CategorizedByFormatAppExt
 				m_cmbCategories = m_form.Controls["m_cmbCategories"] as ComboBox;
 				m_cmbCategories.SelectedIndexChanged += new EventHandler(m_cmbCategories_SelectedIndexChanged);
 
-				m_btnDone = m_form.Controls["m_btnBack"] as Button;
+				m_btnDone = m_form.Controls["m_btnDone"] as Button;
 			}
 
 			ResourceManager rm = new ResourceManager("AlnoZa.CategorizedByFormatAppExt.Locals.AppExtenderDialog",

@@ -65,13 +65,13 @@ namespace AlnoZa.FlashHtmlGenerator
             foreach (ConversionItem item in this.items)
             {
                 string outFileName = item.OutFileName;
-                if (!outFileName.Contains("&"))
+                if (!Path.GetFileName(outFileName).Contains("&"))
                 {
                     continue;
                 }
-                // Each '&' becomes '_'. If that name is already taken, an index is appended so an
-                // existing file is not overwritten.
-                outFileName = outFileName.Replace('&', '_');
+                // Each '&' of the file name, not of its folder, becomes '_'. If that name is already
+                // taken, an index is appended so an existing file is not overwritten.
+                outFileName = Path.Combine(Path.GetDirectoryName(outFileName), Path.GetFileName(outFileName).Replace('&', '_'));
                 if (File.Exists(outFileName))
                 {
                     outFileName = FileUtils.AppendIndexToFileName(outFileName);

@@ -16,7 +16,7 @@ namespace AlnoZa.PresetEditor
 	/// Edits a preset of a copy of the collection, or adds new ones (New copies the preset shown),
 	/// and hands the copy back on OK. The app extender it is given is told of the form's load, its
 	/// language, the preset shown and each preset's category, and says whether the format takes
-	/// tags; the controls it reads are m_cmbCategories, m_btnBack, m_chkTags and
+	/// tags; the controls it reads are m_cmbCategories, m_btnDone, m_chkTags and
 	/// m_lblPleaseSelectCategory of the form named "CategoriesForm".
 	/// </summary>
 	public class PresetEditorForm : LocalizableForm, IPresetEditor
@@ -24,7 +24,7 @@ namespace AlnoZa.PresetEditor
 		private readonly Label m_lblPleaseSelectCategory = new Label { Name = "m_lblPleaseSelectCategory" };
 		private readonly ComboBox m_cmbCategories = new ComboBox { Name = "m_cmbCategories" };
 		private readonly CheckBox m_chkTags = new CheckBox { Name = "m_chkTags", AutoCheck = false };
-		private readonly Button m_btnBack = new Button { Name = "m_btnBack" };
+		private readonly Button m_btnDone = new Button { Name = "m_btnDone" };
 		private readonly Button btnCancel = new Button();
 		private readonly Button btnNew = new Button();
 		private readonly TextBox txtName = new TextBox(), txtDescription = new TextBox(), txtExtension = new TextBox();
@@ -43,7 +43,7 @@ namespace AlnoZa.PresetEditor
 		public PresetEditorForm()
 		{
 			Name = "CategoriesForm";
-			DialogLayout.Init(this, 420, 476, m_btnBack, btnCancel);
+			DialogLayout.Init(this, 420, 476, m_btnDone, btnCancel);
 			numFrameRate.DecimalPlaces = 3;
 			cmbVideoFormat.DropDownStyle = cmbAudioFormat.DropDownStyle = ComboBoxStyle.DropDownList;
 			Control[] fields = { txtName, txtDescription, m_cmbCategories, txtExtension, cmbVideoFormat, lblCodec, numWidth, numHeight, numFrameRate,
@@ -138,7 +138,7 @@ namespace AlnoZa.PresetEditor
 			for (int i = 0; i < names.Length; i++) labels[i].Text = names[i];
 			m_chkTags.Text = CommonData.TaggableFormat;
 			btnNew.Text = CommonData.NewPreset;
-			m_btnBack.Text = CommonData.OK;
+			m_btnDone.Text = CommonData.OK;
 			btnCancel.Text = CommonData.Cancel;
 			Action(Defs.ACT.ActLocalize, null, null);
 		}
