@@ -18,10 +18,9 @@ namespace TagWriting
 				TagLib.File file = (TagLib.File)OpenFile(fileName);
 				try
 				{
-					// With create set to false, GetTag returns null instead of adding a tag when
-					// the file has no ID3v2 tag, so such files are rejected below rather than
-					// given a new tag.
-					TagLib.Id3v2.Tag tag = GetTag2(file, TagTypes.Id3v2, false) as TagLib.Id3v2.Tag;
+					// With create set to true, GetTag adds an ID3v2 tag to a file that has none, such
+					// as a freshly converted MP3.
+					TagLib.Id3v2.Tag tag = GetTag2(file, TagTypes.Id3v2, true) as TagLib.Id3v2.Tag;
 					if (tag == null)
 					{
 						throw new NullReferenceException((string)ConcatStrings(Localization.Bootstrap.LookupString(2046), fileName));

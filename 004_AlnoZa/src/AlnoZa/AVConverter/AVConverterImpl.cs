@@ -268,7 +268,7 @@ namespace AlnoZa.AVConverter
 					conversionErrors[i] = new BasicErrorInfo(itemList[i].FileName, "Zero duration file");
 				}
 				// The sum is the denominator for overall progress; if every item has zero
-				// duration, the total percentage divides by zero.
+				// duration, the total percentage stays 0.
 				totalDuration += itemList[i].Duration;
 			}
 			double totalDurationBefore = 0d;
@@ -394,7 +394,7 @@ namespace AlnoZa.AVConverter
 						// Overall progress adds the durations of finished files, e.g. 60 s done
 						// before plus 30 s now, out of 180 s total, gives 50.
 						double totalPosInSec = posinsec + totalDurationBefore;
-						double totalCurrentPos = totalPosInSec * 100 / totalDuration;
+						double totalCurrentPos = totalDuration > 0 ? totalPosInSec * 100 / totalDuration : 0;
 						if (sourceObj.iprogress != null)
 						{
 							sourceObj.iprogress.SetTotalProgress((int)totalCurrentPos);
@@ -453,13 +453,14 @@ namespace AlnoZa.AVConverter
 				}
 			}
 
-			// The playlist holds every item's output name, including items that failed.
+			// The playlist holds the output names of the items that did not fail.
 			if(!sourceObj.cancelled && sourceObj.createPlayList)
 			{
 				List<string> fileList = new List<string>();
 				foreach(ConversionItem item in itemList)
 				{
-					fileList.Add(item.OutFileName);
+					if (conversionErrors[itemList.IndexOf(item)] == null)
+						fileList.Add(item.OutFileName);
 				}
 
 				iTunesHelper itunesHelper = new iTunesHelper(videoConverter);
