@@ -27,6 +27,10 @@ namespace FreeVideoToApp.Tests
 					Assert.Equal(category.Elements("preset").Select(p => (string)p.Attribute("name")),
 						presets.Items.Cast<CustomListItem<CustomListItemRow>>().Select(i => ((Preset)i.Object).Name));
 					Assert.Equal(0, presets.SelectedIndex);
+					Assert.Equal(-1, presets.FindString("No such preset"));
+					// a combo's disposal leaves the default font it started with to the others
+					new DoubleCombo().Dispose();
+					TextRenderer.MeasureText("x", Control.DefaultFont);
 				}
 			});
 		}

@@ -258,7 +258,7 @@ namespace AlnoZa.Controls
 
             public bool GetHighlighted()
             {
-                return isEditing;
+                return Highlighted;
             }
 
             public bool GetLabelsEnabled()
@@ -315,7 +315,7 @@ namespace AlnoZa.Controls
 
             /// <summary>
             /// The item's update handler is detached at most once, and only when called with
-            /// disposing true; later calls do nothing.
+            /// disposing true; the panel itself is then released by the base.
             /// </summary>
             protected override void Dispose(bool disposing)
             {
@@ -323,6 +323,7 @@ namespace AlnoZa.Controls
                     ((AlnoZa.Utils.DliItem)item).FieldUpdatedEventHandler -= new EventHandler<FieldUpdatedEventArgs>(OnFieldUpdated);
 
                 isDisposed = true;
+                base.Dispose(disposing);
             }
 
             #endregion

@@ -172,10 +172,15 @@ namespace AlnoZa.Controls
 			{
 				int right = TitleLink2.Left + TitleLink2.Width;
 				// Shrinks the font one point at a time until the right edge fits within
-				// titleMaxRight; the 1-point floor ends the loop even if the text never fits.
+				// titleMaxRight; the 1-point floor ends the loop even if the text never fits. Each
+				// font made here is freed once replaced; the first one is the template's.
+				Font templateFont = TitleLink2.Font;
 				while (right > titleMaxRight && TitleLink2.Font.Size > 1f)
 				{
+					Font old = TitleLink2.Font;
 					TitleLink2.Font = new Font(TitleLink2.Font.FontFamily, TitleLink2.Font.Size - 1f);
+					if (old != templateFont)
+						old.Dispose();
 					// Refresh is called before the width is read again so the new font is
 					// reflected in it.
 					TitleLink2.Refresh();

@@ -240,14 +240,14 @@ namespace AlnoZa.Controls
 
               if (bottomLine)
               {
-                  g.DrawLine(new Pen(SystemColors.ControlLight), 0, Height - 1, Width, Height - 1);
+                  g.DrawLine(SystemPens.ControlLight, 0, Height - 1, Width, Height - 1);
               }
 
               // Only the first row draws a top line. Every other row's top edge is the previous
               // row's bottom line.
               if (idx == 0 && !selected && !view.IsBusy)
               {
-                  g.DrawLine(new Pen(SystemColors.ControlLight), 0, 0, Width, 0);
+                  g.DrawLine(SystemPens.ControlLight, 0, 0, Width, 0);
               }
 
               if (F5COOAwklP() && AxJinFhEkk())

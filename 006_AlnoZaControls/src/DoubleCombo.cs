@@ -70,7 +70,8 @@ namespace AlnoZa.Controls
 
 			InitializeComponent();
 
-			Font font = Font;
+			// A copy, as Dispose frees the line fonts and the inherited font belongs to others.
+			Font font = (Font)Font.Clone();
 			Line2Font = font;
 			Line1Font = font;
 			DynamicItemHeight = true;
@@ -130,6 +131,11 @@ namespace AlnoZa.Controls
 				if (Line2Font != null)
 				{
 					Line2Font.Dispose();
+				}
+
+				if (_screenGraphics != null)
+				{
+					_screenGraphics.Dispose();
 				}
 			}
 
@@ -194,7 +200,7 @@ namespace AlnoZa.Controls
 				index++;
 			}
 
-			return 0;
+			return -1;
 		}
 
 		private void CalcArrowPoints()
@@ -284,11 +290,11 @@ namespace AlnoZa.Controls
 		/// <param name="e"></param>
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			// Layout rectangles and arrow points are taken once, from the clip rectangle of the
-			// first paint while _fullWindow is still empty.
-			if (_fullWindow.Width == 0)
+			// Layout rectangles and arrow points are taken from the client area, again whenever its
+			// size has changed.
+			if (_fullWindow.Size != ClientSize)
 			{
-				_fullWindow = e.ClipRectangle;
+				_fullWindow = ClientRectangle;
 				_fullWindowEdit = new Rectangle(new Point(_fullWindow.X, _fullWindow.Y), new Size(_fullWindow.Width, _fullWindow.Height + 1));
 				_insideWindow = new Rectangle(new Point(_fullWindow.X + 2, _fullWindow.Y + 2), new Size(_fullWindow.Width - 2, _fullWindow.Height - 2));
 				_insideWindowEdit = new Rectangle(new Point(_insideWindow.X + 2, _insideWindow.Y + 2), new Size(_insideWindow.Size.Width - 2, _insideWindow.Size.Height - 2));

@@ -365,8 +365,13 @@ namespace AlnoZa.Controls
 				// Copies the bottom 19 px of the source to the bottom of the new bitmap, so the
 				// end cap lands on the new bottom edge.
 				gr.DrawImage(src, 0, bmp.Height - 19, new Rectangle(0, src.Height - 19, 16, 19), GraphicsUnit.Pixel);
+				gr.Dispose();
 
+				// The bitmap composed at the last resize is freed once it is replaced.
+				Image old = scrollbarPicture.Image;
 				scrollbarPicture.Image = bmp;
+				if (old != null)
+					old.Dispose();
 			}
 		}
 		
@@ -500,8 +505,9 @@ namespace AlnoZa.Controls
 			int h = row.Height;
 			SetRowSelectedState(index, false);
 			
-			// Focus moves to the row above. When index 0 is removed, no row is given focus here.
-			if (index > 0)
+			// When the removed row had focus, focus moves to the row above. When index 0 is removed,
+			// no row is given focus here.
+			if (index > 0 && row.FocusedState)
 				rows[index - 1].FocusedState = true;
 				
 			// Unadvise comes before Dispose, so that the item no longer raises updates into a
@@ -1310,6 +1316,13 @@ namespace AlnoZa.Controls
 			}
 
 			private Graphics graphics = null;
+
+			protected override void Dispose(bool disposing)
+			{
+				if (disposing && graphics != null)
+					graphics.Dispose();
+				base.Dispose(disposing);
+			}
 			
 			/// <summary>
 			/// The Graphics object is created once and cached for the life of the row. It is not
@@ -1786,8 +1799,8 @@ namespace AlnoZa.Controls
 				animationPictureBox = new PictureBox();
 				animationPictureBox.Location = oldBox.Location;
 				animationPictureBox.Click += new EventHandler(control_Click);
-				// oldBox was hidden just above, so the new box always starts hidden. It becomes
-				// visible through SuppressContentRendering.
+				// oldBox was hidden just above, so the new box always starts hidden. The row's next
+				// paint (DownloadListRow_Paint) shows it in the animated states.
 				animationPictureBox.Visible = oldBox.Visible;
 				Controls.Add(animationPictureBox);
 				
@@ -1883,8 +1896,10 @@ namespace AlnoZa.Controls
 			private void pauseButton_Click(object sender, EventArgs e)
 			{
 				// The synthetic left click first selects and focuses this row, so the action that
-				// follows is reported against the row the user sees selected.
-				DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				// follows is reported against the row the user sees selected. A row that is already
+				// the only selected one is left so, as the click would toggle it off.
+				if (!SelectedState || owner.SelectedIndices.Count != 1)
+					DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				ListItemActionType action = ListItemActionType.PauseButtonClicked;
 				// The reported action follows ProcessState. With None or OutputFolderCanBeOpened
 				// it stays PauseButtonClicked.
@@ -1906,7 +1921,8 @@ namespace AlnoZa.Controls
 
 			private void removeButton_Click(object sender, EventArgs e)
 			{
-				DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				if (!SelectedState || owner.SelectedIndices.Count != 1)
+					DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				owner.OnRowAction(this, ListItemActionType.RemoveButtonClicked);
 			}
 
@@ -1915,7 +1931,8 @@ namespace AlnoZa.Controls
 				// The hover stays on while the host shows its format UI. The owner's timer then
 				// polls and clears it, after the host event has returned.
 				formatButton.PersistentHover = true;
-				DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				if (!SelectedState || owner.SelectedIndices.Count != 1)
+					DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				
 				owner.OnRowAction(this, ListItemActionType.FormatButtonClicked);
 				
@@ -1927,7 +1944,8 @@ namespace AlnoZa.Controls
 			
 			private void learnMoreButton_Click(object sender, EventArgs e)
 			{
-				DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+				if (!SelectedState || owner.SelectedIndices.Count != 1)
+					DownloadListRow_MouseClick(sender, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				owner.OnRowAction(this, ListItemActionType.LearnMoreButtonClicked);
 			}
 

@@ -25,13 +25,14 @@ namespace AlnoZa.Controls {
 
         private void SearchTextBox_Enter(object sender, EventArgs e) {
             tooltipLabel.Visible = false;
-            this.Focus();
+            searchTextBox.Focus();
+            Invalidate();
         }
 
         private void SearchTextBox_Leave(object sender, EventArgs e) {
-            // The hint reappears only when focus leaves an empty box; setting Text in code does
-            // not show or hide it.
+            // The hint reappears when focus leaves an empty box, or when Text is set in code.
             tooltipLabel.Visible = string.IsNullOrEmpty(searchTextBox.Text);
+            Invalidate();
         }
 
         [Category("Text")]
@@ -45,6 +46,7 @@ namespace AlnoZa.Controls {
                 // The inner TextBox raises TextChanged on a change, so setting this also raises
                 // SearchTextChanged.
                 searchTextBox.Text = value;
+                tooltipLabel.Visible = string.IsNullOrEmpty(value) && !ContainsFocus;
             }
         }
 
@@ -72,17 +74,17 @@ namespace AlnoZa.Controls {
         }
 
         private void SearchTextBox_Paint(object sender, PaintEventArgs e) {
-            if (this.Focused) {
-                e.Graphics.DrawLine(new Pen(focusedBorderColor), new Point(0, 0), new Point(0, this.Height));
-                e.Graphics.DrawLine(new Pen(focusedBorderColor), new Point(this.Width - 1, 0), new Point(this.Width - 1, this.Height));
-                e.Graphics.DrawLine(new Pen(focusedBottomLineColor), new Point(0, this.Height - 1), new Point(this.Width, this.Height - 1));
+            if (this.ContainsFocus) {
+                using (Pen pen = new Pen(focusedBorderColor)) e.Graphics.DrawLine(pen, new Point(0, 0), new Point(0, this.Height));
+                using (Pen pen = new Pen(focusedBorderColor)) e.Graphics.DrawLine(pen, new Point(this.Width - 1, 0), new Point(this.Width - 1, this.Height));
+                using (Pen pen = new Pen(focusedBottomLineColor)) e.Graphics.DrawLine(pen, new Point(0, this.Height - 1), new Point(this.Width, this.Height - 1));
                 // The top line is drawn last so its colour wins at both top corners.
-                e.Graphics.DrawLine(new Pen(focusedTopLineColor), new Point(0, 0), new Point(this.Width, 0));
+                using (Pen pen = new Pen(focusedTopLineColor)) e.Graphics.DrawLine(pen, new Point(0, 0), new Point(this.Width, 0));
             } else {
-                e.Graphics.DrawLine(new Pen(borderColor), new Point(0, 0), new Point(0, this.Height));
-                e.Graphics.DrawLine(new Pen(borderColor), new Point(this.Width - 1, 0), new Point(this.Width - 1, this.Height));
-                e.Graphics.DrawLine(new Pen(bottomLineColor), new Point(0, this.Height - 1), new Point(this.Width, this.Height - 1));
-                e.Graphics.DrawLine(new Pen(topLineColor), new Point(0, 0), new Point(this.Width, 0));
+                using (Pen pen = new Pen(borderColor)) e.Graphics.DrawLine(pen, new Point(0, 0), new Point(0, this.Height));
+                using (Pen pen = new Pen(borderColor)) e.Graphics.DrawLine(pen, new Point(this.Width - 1, 0), new Point(this.Width - 1, this.Height));
+                using (Pen pen = new Pen(bottomLineColor)) e.Graphics.DrawLine(pen, new Point(0, this.Height - 1), new Point(this.Width, this.Height - 1));
+                using (Pen pen = new Pen(topLineColor)) e.Graphics.DrawLine(pen, new Point(0, 0), new Point(this.Width, 0));
             }
         }
 

@@ -49,9 +49,9 @@ namespace AlnoZa.Controls {
 					this._time = value.Substring(3, value.Length - 3);
 				}
 
-				// Strip width is the measured text width plus 4 pixels of padding; a text
-				// measuring 26.7 pixels gives 26 + 4 = 30.
-				this._width_timeCode = (int)this.GetGraphics().MeasureString(this._time, this.Font).Width + 4;
+				// Strip width is the text's width in TimeFont, the font it is drawn in, plus 4 pixels
+				// of padding; a text measuring 26.7 pixels gives 26 + 4 = 30.
+				this._width_timeCode = (int)this.GetGraphics().MeasureString(this._time, this.TimeFont).Width + 4;
 			}
 		}
 		public Font TimeFont {
@@ -94,7 +94,9 @@ namespace AlnoZa.Controls {
 		void ThumbPictureBox_Paint(object sender, PaintEventArgs e) {
 			if (base.BackgroundImage != null) {
 				// The strip is 16 pixels tall in the lower right corner, with alpha 120 of 255.
-				e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(120, 0, 0, 0)), new Rectangle(this.Width - this._width_timeCode, this.Height - 16, this._width_timeCode, 16));
+				using (SolidBrush strip = new SolidBrush(Color.FromArgb(120, 0, 0, 0))) {
+					e.Graphics.FillRectangle(strip, new Rectangle(this.Width - this._width_timeCode, this.Height - 16, this._width_timeCode, 16));
+				}
 				e.Graphics.DrawString(this.Time, this.TimeFont, Brushes.White, this.Width - this._width_timeCode + 3, this.Height - 16 + 2);
 			}
 		}
@@ -104,6 +106,9 @@ namespace AlnoZa.Controls {
 			if (disposing) {
 				if (this._container != null) {
 					this._container.Dispose();
+				}
+				if (this._graphics != null) {
+					this._graphics.Dispose();
 				}
 			}
 			base.Dispose(disposing);
