@@ -98,6 +98,10 @@ namespace FreeVideoToApp.Tests
 					Assert.True(File.Exists(Path.Combine(folder, "video", "one.flv")));
 					Assert.Contains("data-src=\"video/one.flv\"", File.ReadAllText(Path.Combine(folder, "index.html")));
 					Assert.Contains("data-src=\"video/one.flv\"", File.ReadAllText(Path.Combine(folder, "videoTemplate1.html")));
+
+					ChoosePlayer(main, "showPlayerSettings", "playerTypesCmbx", 5, "ButtonOK");
+					Ui.Convert(main);
+					Assert.Contains("var configure = {", File.ReadAllText(Path.Combine(folder, "videoTemplate2.html")));
 				}
 			});
 		}

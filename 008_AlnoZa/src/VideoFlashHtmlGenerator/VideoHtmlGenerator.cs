@@ -344,7 +344,7 @@ namespace AlnoZa.VideoFlashHtmlGenerator
                         Path.GetFileName(conversionItems[0].OutFilePath),
                         width.ToString(),
                         GetOpenHtmlGuidesUrl(),
-                        "configureBlock.playerPlus",
+                        Properties.Resources.ResourceManager.GetString("configureBlock.playerPlus"),
                         GetChunk(type),
                         noScript,
                         packageOutputPath,

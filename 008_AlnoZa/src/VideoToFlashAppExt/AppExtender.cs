@@ -175,9 +175,9 @@ namespace AlnoZa.VideoToFlashAppExt
         {
             DateTime dt = DateTime.Now;
             string tm = dt.ToShortDateString(), dtm = dt.ToLongTimeString();
-            // Every character used in the name template is replaced with '_' in the date and time
-            // text, so the stamp cannot contain any of those characters.
-            char[] chars = R.Path4OnlineVideoConversionHtml.ToCharArray();
+            // Short date and long time text depend on the current culture; these separators become
+            // '_' so the stamp can be used in a folder name.
+            char[] chars = "-.,/();=:".ToCharArray();
             for (int i = 0; i < chars.Length; i++)
             {
                 char character = chars[i];
@@ -189,8 +189,9 @@ namespace AlnoZa.VideoToFlashAppExt
 
         private string GetHtmlFolderPattern()
         {
-            // Built from a fresh name, so the pattern follows the current date and time.
-            string exp = GetHtmlFolderName();
+            // Built from the name template with any date and time, so it matches every stamped
+            // folder.
+            string exp = string.Format(R.Path4OnlineVideoConversionHtml, ".*", ".*");
             // Brackets become '.', so in the regex they match any character.
             string rep = exp.Replace('(', '.').Replace(')', '.');
             var r = new Regex(R.DefaultOutputDirectoryForComments);
