@@ -8,9 +8,9 @@ namespace AlnoZa.DiscBurnerApi.Defs
         Unknown              = 0x00000000,
         OverwriteOnly        = 0x00000001,
         /// <summary>
-        /// 0x0A is the bits of FinalSession (0x08) and Blank (0x02) together.
+        /// The same low bit as OverwriteOnly.
         /// </summary>
-        RandomlyWritable     = 0x0000000A,
+        RandomlyWritable     = 0x00000001,
         Blank                = 0x00000002,
         Appendable           = 0x00000004,
         FinalSession         = 0x00000008,

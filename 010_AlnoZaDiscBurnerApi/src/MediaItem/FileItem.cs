@@ -87,12 +87,11 @@ namespace AlnoZa.DiscBurnerApi.MediaItem
 		{
 			get
 			{
-				// Rounds up to whole sectors by adding one sector to the quotient, e.g. 5000 bytes
-				// gives (5000 / 2048 + 1) * 2048 = 3 * 2048 = 6144. An empty file takes no space
-				// on disc.
+				// Rounds up to whole sectors, e.g. 5000 bytes gives 3 * 2048 = 6144 and 2048 bytes
+				// one sector. An empty file takes no space on disc.
 				if (this.fileLength > 0)
 				{
-					return ((this.fileLength / SECTOR_SIZE) + 1) * SECTOR_SIZE;
+					return ((this.fileLength + SECTOR_SIZE - 1) / SECTOR_SIZE) * SECTOR_SIZE;
 				}
 				else
 				{

@@ -155,8 +155,8 @@ namespace AlnoZa.DiscBurnerApi.MediaItem
 		{
 			get
 			{
-				// The total is worked out on the first read and kept. Later reads return the
-				// stored value without walking the sub items again.
+				// The total is worked out on the first read and kept until the sub items are handed
+				// out or one is removed. Later reads return the stored value.
 				if (numberOfFiles == -1)
 				{
 					int sum = 0;
@@ -226,6 +226,8 @@ namespace AlnoZa.DiscBurnerApi.MediaItem
 		{
 			get
 			{
+				// The caller may change the list, so the kept counts are worked out again.
+				numberOfFiles = numberOfDirectories = -1;
 				return mediaItems;
 			}
 		}
@@ -323,6 +325,7 @@ namespace AlnoZa.DiscBurnerApi.MediaItem
 						// changed list, which would throw InvalidOperationException. Only the
 						// first matching item is removed.
 						mediaItems.Remove(item);
+						numberOfFiles = numberOfDirectories = -1;
 						return true;
 					}
 				}
