@@ -382,7 +382,7 @@ namespace AlnoZa.GalnoNix {
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		[DispId(38)]
-		void GetVideoConverter([In][MarshalAs(UnmanagedType.IUnknown)] ref object ppIVideoConverter);
+		void GetVideoConverter([In, Out][MarshalAs(UnmanagedType.IUnknown)] ref object ppIVideoConverter);
 		[DispId(39)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void GetTag([In] ref int pnTag);

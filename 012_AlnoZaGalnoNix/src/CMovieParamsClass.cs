@@ -94,7 +94,7 @@ namespace AlnoZa.GalnoNix
 		/// ppIVideoConverter comes back as IUnknown and must be cast by the caller.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-		public virtual extern void GetVideoConverter([In, MarshalAs(UnmanagedType.IUnknown)] ref object ppIVideoConverter);
+		public virtual extern void GetVideoConverter([In, Out, MarshalAs(UnmanagedType.IUnknown)] ref object ppIVideoConverter);
 
 		/// <summary>
 		/// The tag is returned through the reference parameter.
