@@ -36,6 +36,18 @@ namespace FreeVideoToApp.Tests
 		}
 
 		[Fact]
+		public void TheLogKeepsTheRecordsOfEarlierRuns()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "FreeVideoToApp.Tests.runs.log");
+			File.WriteAllText(path, "an earlier run's record\n");
+			AlnoZa.SimpleLogger.Log.Release();
+			AlnoZa.SimpleLogger.Log.Init(path);
+			AlnoZa.SimpleLogger.Log.Instance().Info("this run");
+			AlnoZa.SimpleLogger.Log.Release();
+			Assert.StartsWith("an earlier run's record", File.ReadAllText(path));
+		}
+
+		[Fact]
 		public void ARestartRestoresTheChosenCategoryAndPreset()
 		{
 			Ui.Run(() =>

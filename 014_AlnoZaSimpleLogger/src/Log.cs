@@ -58,8 +58,8 @@ namespace AlnoZa.SimpleLogger
                     Directory.CreateDirectory(srcDir.ToString());
 
                 // Log file is named after the entry assembly, e.g. an entry assembly "Player"
-                // gives "Player.log" in the logs folder.
-                logFullFileName = Path.Combine(srcDir, System.Reflection.Assembly.GetEntryAssembly().GetName().Name + @".log");
+                // gives "Player.log" in the logs folder; with none, after the calling assembly.
+                logFullFileName = Path.Combine(srcDir, (System.Reflection.Assembly.GetEntryAssembly() ?? System.Reflection.Assembly.GetCallingAssembly()).GetName().Name + @".log");
             }
             s_fileName = logFullFileName;
 
@@ -75,13 +75,17 @@ namespace AlnoZa.SimpleLogger
 			if (String.IsNullOrEmpty(s_fileName))
             	throw new NullReferenceException ();
 
-			if (s_log == null) 
+			// Locked, so that threads asking at once share one logger and one open file.
+			lock (streamLockObject)
 			{
-            	try
-            	{
-                	s_log = new Log ();
-            	}
-            	catch { }
+				if (s_log == null) 
+				{
+					try
+					{
+						s_log = new Log ();
+					}
+					catch { s_log = null; }
+				}
 			}
 			return s_log;
         }
@@ -109,7 +113,8 @@ namespace AlnoZa.SimpleLogger
 
             lock (streamLockObject)
             {
-                FileMode fileOpenMode = (overwrite) ? FileMode.Create : FileMode.OpenOrCreate;
+                // Append keeps the records already in the file and writes after them.
+                FileMode fileOpenMode = (overwrite) ? FileMode.Create : FileMode.Append;
                 FileInfo fileInfo = new FileInfo(s_fileName);
 
                 // A missing file is opened with CreateNew; if another process creates it first,
@@ -134,8 +139,9 @@ namespace AlnoZa.SimpleLogger
         {
             lock (streamLockObject)
             {
-                // Closing the writer also closes the underlying stream.
-                s_log.writer.Close();
+                // Closing the writer also closes the underlying stream. A failed open left none.
+                if (s_log.writer != null)
+                    s_log.writer.Close();
                 s_log.stream = null;
                 s_log.writer = null;
             }
@@ -143,10 +149,13 @@ namespace AlnoZa.SimpleLogger
 
         public void ClearLog()
         {
-            this.CloseStream();
             // overwrite true opens an existing file with Create, which empties it regardless of
-            // its size.
-            this.CreateStream(true);
+            // its size. The lock keeps writes out until the file is open again.
+            lock (streamLockObject)
+            {
+                this.CloseStream();
+                this.CreateStream(true);
+            }
         }
 
         private void off(String message) { LogLine(LoggerLevel.LL_OFF, message); }
@@ -211,11 +220,11 @@ namespace AlnoZa.SimpleLogger
             StringBuilder sb = new StringBuilder();
             new StringBuilder();
             object[] args = new object[4];
-            // en-US culture keeps the time text the same on every machine locale.
-            args[0] = DateTime.Now.ToString("T", logCulture);
-            // Millisecond comes from a second DateTime.Now read, so it can belong to a later
-            // second than the time text.
-            args[1] = DateTime.Now.Millisecond;
+            // en-US culture keeps the time text the same on every machine locale. Time and
+            // millisecond come from one read of the clock.
+            DateTime now = DateTime.Now;
+            args[0] = now.ToString("T", logCulture);
+            args[1] = now.Millisecond;
             args[2] = System.Threading.Thread.CurrentThread.ManagedThreadId;
             args[3] = LevelToString(level);
             sb.AppendFormat("{0}.{1:D3}|{2:D2}|{3}|", args);
@@ -223,9 +232,8 @@ namespace AlnoZa.SimpleLogger
             
             try
             {
-                // Locks on this instance rather than streamLockObject, so a write can run
-                // concurrently with a stream reopen.
-                lock (this)
+                // The stream's lock, so a write waits for a reopen to end.
+                lock (streamLockObject)
                 {
                     // With EncryptLogs set, each line is passed whole through ecdc.make, so one
                     // output line still matches one record.
@@ -244,8 +252,11 @@ namespace AlnoZa.SimpleLogger
         {
             try
             {
-                s_log.CloseStream();
-                s_log.CreateStream (false);
+                lock (streamLockObject)
+                {
+                    s_log.CloseStream();
+                    s_log.CreateStream (false);
+                }
             }
             catch { }
         }
