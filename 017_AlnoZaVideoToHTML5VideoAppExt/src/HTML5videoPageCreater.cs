@@ -78,11 +78,11 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
                     Process.Start(samplePagePath);
                 }
             }
-            catch
+            catch (Exception e)
             {
-                // Any failure from Process.Start is replaced by a bare Exception, so the caller
-                // gets no message or inner detail.
-                throw new Exception();
+                // A failure from Process.Start is passed on with its message and as the inner
+                // exception.
+                throw new Exception(e.Message, e);
             }
         }
 

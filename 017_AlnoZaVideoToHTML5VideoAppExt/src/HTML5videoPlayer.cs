@@ -321,7 +321,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             HTML5videoPlayerElement classicPlayerFullScreenButton = new HTML5videoPlayerElement(Properties.Resources.ClassicPlayerFullScreenButton);
             classicPlayerFullScreenButton.Left = 449; classicPlayerFullScreenButton.Top = 11;
             classicPlayerFullScreenButton.Switched = true;
-            classicPlayerFullScreenButton.Name = StringResources.MuteButton;
+            classicPlayerFullScreenButton.Name = StringResources.FullScreenButton;
             classicPlayerBackGroundPannel.AddElement(classicPlayerFullScreenButton);
             HTML5videoPlayerElement classicPlayerDigitalDisplay = new HTML5videoPlayerElement(Properties.Resources.ClassicPlayerDigitalDisplay);
             classicPlayerDigitalDisplay.Left = 376; classicPlayerDigitalDisplay.Top = 14;
@@ -409,7 +409,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             // 251.
             buttonClassicPlayerFullScreenButton.Left = 324; buttonClassicPlayerFullScreenButton.Top = 11;
             buttonClassicPlayerFullScreenButton.Switched = true;
-            buttonClassicPlayerFullScreenButton.Name = StringResources.MuteButton;
+            buttonClassicPlayerFullScreenButton.Name = StringResources.FullScreenButton;
             buttonClassicPlayerBackGroundPannel.AddElement(buttonClassicPlayerFullScreenButton);
             HTML5videoPlayerElement buttonClassicPlayerDigitalDisplay = new HTML5videoPlayerElement(Properties.Resources.ClassicPlayerDigitalDisplay);
             buttonClassicPlayerDigitalDisplay.Left = 251; buttonClassicPlayerDigitalDisplay.Top = 14;
@@ -422,6 +422,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             buttonClassicPlayerTitle.Left = 190; buttonClassicPlayerTitle.Width = buttonClassicPlayerTitle.Width - 125; buttonClassicPlayerTitle.Top = 14;
             buttonClassicPlayerTitle.Switched = true;
             buttonClassicPlayerTitle.Name = StringResources.Title;
+            buttonClassicPlayerBackGroundPannel.AddElement(buttonClassicPlayerTitle);
             HTML5videoPlayerElement buttonClassicPlayerPositionControl = new HTML5videoPlayerElement(Properties.Resources.ClassicPlayerPositionSlider);
             buttonClassicPlayerPositionControl.Left = 0; buttonClassicPlayerPositionControl.Top = 0;
             buttonClassicPlayerPositionControl.Switched = true;

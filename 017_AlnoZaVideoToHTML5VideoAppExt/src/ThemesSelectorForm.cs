@@ -245,9 +245,9 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
         private void comboBoxMenuThemes_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Both panels are cleared first so no controls tagged with the old theme's elements
-            // remain.
-            panelEditVideo.Controls.Clear();
-            playerOverview.Controls.Clear();
+            // remain. Disposing a control also takes it out of its panel.
+            while (panelEditVideo.Controls.Count > 0) panelEditVideo.Controls[0].Dispose();
+            while (playerOverview.Controls.Count > 0) playerOverview.Controls[0].Dispose();
             HTML5videoPlayerTheme = (HTML5videoPlayerTheme)((ComboBox)sender).SelectedItem;
             // The choice is written to the player at once, before OK or Cancel.
             HTML5videoPlayer.CurrentTheme = HTML5videoPlayerTheme;
@@ -255,8 +255,11 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             ShowHTML5PlayerElementImage(HTML5videoPlayerTheme.Elements, playerOverview);
             UpdatePlayerImageSize(HTML5videoPlayerTheme);
             // The preset list is refilled last so it lists the presets of the newly selected
-            // theme.
+            // theme. As in the constructor, picking the theme's current preset there must not call
+            // SetPreset, which would overwrite the theme's own colours.
+            this.listBoxPresets.SelectedIndexChanged -= new System.EventHandler(this.listBoxPresets_SelectedIndexChanged);
             FillPresetsList(HTML5videoPlayerTheme);
+            this.listBoxPresets.SelectedIndexChanged += new System.EventHandler(this.listBoxPresets_SelectedIndexChanged);
         }
 
         /// <summary>
