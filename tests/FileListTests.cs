@@ -77,6 +77,15 @@ namespace FreeVideoToApp.Tests
 					DataObject data = new DataObject(DataFormats.FileDrop, new[] { video, text });
 					Ui.Call(main, "FreeVidToPod_DragDrop", list, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
 					Assert.Equal(new[] { video }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+					// a file already listed is reported in a message, and the rest of the drop goes on
+					string other = Media.Video("one.mp4", 1, 1);
+					string message = null;
+					Ui.OnModal(box => { message = box.Text; box.Close(); });
+					data = new DataObject(DataFormats.FileDrop, new[] { video, other });
+					Ui.Call(main, "FreeVidToPod_DragDrop", list, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+					Assert.Equal(new[] { video, other }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+					Assert.Equal("Error!", message);
 				}
 			});
 		}
@@ -94,7 +103,11 @@ namespace FreeVideoToApp.Tests
 					Func<string, bool> enabled = name => Ui.Field<Button>(main, name).Enabled;
 					main.AddFileToList(a);
 					main.AddFileToList(b);
+					// with nothing to move, the list still lays out the rows added later
+					list.Items[0].Selected = true;
+					Ui.Call(main, "btnCutCurUp_Click", null, EventArgs.Empty);
 					main.AddFileToList(c);
+					Assert.Equal(list.Items[1].Bounds.Bottom, list.Items[2].Bounds.Top);
 
 					list.SelectedIndices.Clear();
 					list.Items[0].Selected = true;

@@ -338,17 +338,21 @@ namespace FreeVideoToApp
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private IPresetEditor GetPresetEditor()
 		{
-			presetEditor = propman.GetCodeObject(presetEditorClass) as IPresetEditor;
-			if (presetEditor != null)
+			// The editor is one object for the window's life, so it is hooked up once.
+			if (presetEditor == null)
 			{
-				this.systemThemeChangedEvent += new SystemThemeChangedHandler((presetEditor as ILocalizable).OnSystemThemeChanged);
-				locMgr.Add(presetEditor as ILocalizable);
-				presetEditor.SetIcon(this.Icon);
+				presetEditor = propman.GetCodeObject(presetEditorClass) as IPresetEditor;
+				if (presetEditor != null)
+				{
+					this.systemThemeChangedEvent += new SystemThemeChangedHandler((presetEditor as ILocalizable).OnSystemThemeChanged);
+					locMgr.Add(presetEditor as ILocalizable);
+					presetEditor.SetIcon(this.Icon);
+				}
+
+				presetEditorPropsProvider = new PropsProvider(new RegistryPropsReader(appRegKey));
+
+				tooltip = new ToolTip(this.components);
 			}
-
-			presetEditorPropsProvider = new PropsProvider(new RegistryPropsReader(appRegKey));
-
-			tooltip = new ToolTip(this.components);
 
 			return presetEditor;
 		}
@@ -1307,6 +1311,7 @@ namespace FreeVideoToApp
 			int count = listView.SelectedItems.Count;
 			if (count < 1)
 			{
+				listView.EndUpdate();
 				return;
 			}
 
@@ -1652,12 +1657,23 @@ namespace FreeVideoToApp
 		private void FreeVidToPod_DragDrop(object sender, DragEventArgs e)
 		{
 			string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+			StringBuilder notOpenedFiles = new StringBuilder();
 
 			foreach (string file in files)
 			{
 				if (openFileDialog.Filter.Contains(Path.GetExtension(file).ToLower()))
 				{
-					AddFileToList(file);
+					// As with Add files, a file that cannot be added is named in one message after
+					// the drop, and the other files are still added.
+					try
+					{
+						AddFileToList(file);
+					}
+					catch (FileAdditionException ex)
+					{
+						notOpenedFiles.AppendLine(Path.GetFileName(file));
+						this.log.Error("There was impossible to add File to List. Message of error: " + ex.Message);
+					}
 				}
 			}
 			if (listView.Items.Count > 0)
@@ -1666,6 +1682,10 @@ namespace FreeVideoToApp
 			}
 			painter.listView1_Resize();
 			RefreshControls();
+			if (notOpenedFiles.Length > 0)
+			{
+				MessageBox.Show(CommonData.FilesNotOpened + "\r\n\r\n" + notOpenedFiles.ToString(), "Error!");
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1682,6 +1702,7 @@ namespace FreeVideoToApp
 			if ((listView.SelectedIndices.Count != 0) && (listView.SelectedIndices[0] < 1))
 			{
 				listView.Focus();
+				listView.EndUpdate();
 				return;
 			}
 			// SelectedIndices come in ascending order, so a block of selected rows moves up one
@@ -1712,6 +1733,7 @@ namespace FreeVideoToApp
 			if ((listView.SelectedIndices.Count != 0) && (listView.SelectedIndices[cnt - 1] > listView.Items.Count - 2))
 			{
 				listView.Focus();
+				listView.EndUpdate();
 				return;
 			}
 			int idx;
@@ -2351,7 +2373,8 @@ namespace FreeVideoToApp
 				}
 				// The DPI is measured before it is stored on the form. AdjustOutputFolder later
 				// reuses the stored value.
-				float dpiX = mainForm.CreateGraphics().DpiX;
+				float dpiX;
+				using (Graphics graphics = mainForm.CreateGraphics()) dpiX = graphics.DpiX;
 				AdjustEditPresetsButton(dpiX);
 				mainForm.dpiX = dpiX;
 				if (adjustBackground)
