@@ -142,7 +142,8 @@ namespace AlnoZa.YouTubeUploader
 
 		public new void Dispose()
 		{
-			base.Close();
+			// Through Close, so a paused Read is released as well.
+			Close();
 		}
 		
 		#endregion

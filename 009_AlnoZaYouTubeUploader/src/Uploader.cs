@@ -317,9 +317,16 @@ namespace AlnoZa.YouTubeUploader
                 this.OnDone(null, null);
             }
 
-            // TryARetry sets RetryTimerEnabled back to true whenever a failed upload is queued for
-            // retry, so retries still run after this.
-            this.RetryTimerEnabled = false;
+            // The timer stops only when no failed upload waits for a retry: one that failed on
+            // another thread before this point is already queued, and keeps it running. Under the
+            // lock AddToRetryQueue takes, so a failure after this point switches it on again.
+            lock (this)
+            {
+                if (this.retryQueue.Count == 0)
+                {
+                    this.RetryTimerEnabled = false;
+                }
+            }
 
             // This returns as soon as the first request has been started. The final outcome comes
             // from ResultCode after OnCompleteHandler fires.
@@ -426,7 +433,8 @@ namespace AlnoZa.YouTubeUploader
                             log.dbg(string.Format("WebException responce: {0}", (e.Error as WebException).Response));
                         }
                         us.Error = e.Error.Message;
-                        this.errorCode = YTConstants.UploaderError.Success;
+                        // Not a success: the row is retried below, as the resume path marks it.
+                        this.errorCode = YTConstants.UploaderError.UnknownError;
                         this.errorInfoString = "Tried (" + us.RetryCounter + "). Last error: " + us.Error;
                         us.Row.Tag = us;
                         // Only an exact WebException whose message contains ": (403)" counts as a
@@ -709,7 +717,14 @@ namespace AlnoZa.YouTubeUploader
             }
             else
             {
-                this.RetryTimerEnabled = false;
+                // As in Upload, a row queued meanwhile by a failure keeps the timer running.
+                lock (this)
+                {
+                    if (this.retryQueue.Count == 0)
+                    {
+                        this.RetryTimerEnabled = false;
+                    }
+                }
                 this.Finished();
             }
         }
