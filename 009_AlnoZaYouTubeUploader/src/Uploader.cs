@@ -317,16 +317,9 @@ namespace AlnoZa.YouTubeUploader
                 this.OnDone(null, null);
             }
 
-            // The timer stops only when no failed upload waits for a retry: one that failed on
-            // another thread before this point is already queued, and keeps it running. Under the
-            // lock AddToRetryQueue takes, so a failure after this point switches it on again.
-            lock (this)
-            {
-                if (this.retryQueue.Count == 0)
-                {
-                    this.RetryTimerEnabled = false;
-                }
-            }
+            // An upload that failed on another thread before this point is already queued for its
+            // retry, and keeps the timer running.
+            this.StopRetryTimerIfNoRetryWaits();
 
             // This returns as soon as the first request has been started. The final outcome comes
             // from ResultCode after OnCompleteHandler fires.
@@ -717,15 +710,24 @@ namespace AlnoZa.YouTubeUploader
             }
             else
             {
-                // As in Upload, a row queued meanwhile by a failure keeps the timer running.
-                lock (this)
-                {
-                    if (this.retryQueue.Count == 0)
-                    {
-                        this.RetryTimerEnabled = false;
-                    }
-                }
+                // A row queued meanwhile by a failure keeps the timer running.
+                this.StopRetryTimerIfNoRetryWaits();
                 this.Finished();
+            }
+        }
+
+        /// <summary>
+        /// Under the lock AddToRetryQueue takes, so a failure that queues a row after the check
+        /// switches the timer on again through TryARetry.
+        /// </summary>
+        private void StopRetryTimerIfNoRetryWaits()
+        {
+            lock (this)
+            {
+                if (this.retryQueue.Count == 0)
+                {
+                    this.RetryTimerEnabled = false;
+                }
             }
         }
 

@@ -95,9 +95,9 @@ namespace AlnoZa.FlashHtmlGenerator
                 string sourceFileName = item.OutFileName;
                 string destinationFileName = sourceFileName;
 
-                // Any '&' in an output file name, not in its folder, becomes '_'. If that name is already taken, an
-                // index is appended so no existing file is overwritten. The file is then moved and
-                // the item updated to point at it.
+                // Any '&' in an output file name, not in its folder, becomes '_'. If that name is
+                // already taken, an index is appended so no existing file is overwritten. The file
+                // is then moved and the item updated to point at it.
                 if (Path.GetFileName(sourceFileName).Contains("&"))
                 {
                     destinationFileName = Path.Combine(Path.GetDirectoryName(sourceFileName), Path.GetFileName(sourceFileName).Replace('&', '_'));
