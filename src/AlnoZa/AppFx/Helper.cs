@@ -22,9 +22,8 @@ namespace AlnoZa.AppFx
         // to false.
         return !string.IsNullOrEmpty(defaultEngine);
       }
-      catch (Exception ex)
+      catch (Exception)
       {
-        string message = ex.Message;
       }
       return false;
     }
@@ -48,7 +47,7 @@ namespace AlnoZa.AppFx
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static IList<Programs.ID> getOldSubscriptionSupportedProgramms()
     {
-      IList<Programs.ID> iidList = new List<Programs.ID>();
+      IList<Programs.ID> programIds = new List<Programs.ID>();
       // Any registry failure ends the scan quietly, so the caller gets only the programs found
       // before the failure.
       try
@@ -60,13 +59,13 @@ namespace AlnoZa.AppFx
           Programs.ID programId = Programs.GetProgramID(subkeyName);
           // Skips subkeys that do not map to a known program, seen either as -1 or as Unknown.
           if ((int) programId != -1 && programId != Programs.ID.Unknown && !Helper.isNewSubscriptionSupportedByProgram(programId))
-            iidList.Add(programId);
+            programIds.Add(programId);
         }
       }
       catch
       {
       }
-      return iidList;
+      return programIds;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
