@@ -35,7 +35,7 @@ namespace AlnoZa.AppFxApi
         public const string OnAllItemsCompete_PN = "OnAllItemsCompete";
 
         /// <summary>
-        /// Handles culture change and apllies new culture to all controls
+        /// Handles culture change and applies new culture to all controls
         /// </summary>
         public const string OnCultureChanged_PN = "OnCultureChanged";
 
