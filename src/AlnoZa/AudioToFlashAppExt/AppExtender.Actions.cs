@@ -21,7 +21,7 @@ namespace AlnoZa.AudioToFlashAppExt
             _appPropsCache = props;
             _appPropsReader = props as IPropsReader;
             _appPropsWriter = new RegistryPropsWriter(regKey);
-            ((IPropsSaveToHelper)props).AddStorableValue(PlayerWidthKeyName, 101);
+            ((IPropsSaveToHelper)props).AddStorableValue(PlayerTypeKeyName, 101);
             ((IPropsSaveToHelper)props).AddStorableValue(ShowExampleKeyName, 0);
             playerSettingsForm = new PlayerSettingsForm(mainForm);
             _categorizedByFormatAppExt.Init(log, mainForm, locMgr, null, propman, regKey);
@@ -41,13 +41,13 @@ namespace AlnoZa.AudioToFlashAppExt
                         form.Controls.Add(_checkShowExample);
                         form.Controls.Add(_btnPlayerSettings);
                         _btnPlayerSettings.BringToFront();
-                        InitPlayerSettingsForm(form);
+                        SetControlTexts(form);
                         break;
 
                     case Defs.ACT.Core_OnChangeCulture:
                         if (_checkShowExample != null)
                         {
-                            InitPlayerSettingsForm(form);
+                            SetControlTexts(form);
                         }
                         break;
 
@@ -73,7 +73,7 @@ namespace AlnoZa.AudioToFlashAppExt
                         if (_checkShowExample.Checked)
                         {
                             _appPropsCache.Set(Defs.PN.GEN_HTML_USE_WILDCARD_PATH.ToString(), (string)obj1 + Path.DirectorySeparatorChar);
-                            CreateHTMLFilesCount(_playerSize);
+                            CreatePlayerFiles(_playerSize);
                         }
                         _conversionItems.Clear();
                         break;

@@ -48,14 +48,14 @@ namespace AlnoZa.FlashHtmlGenerator
             // This runs first so that the list values built below read the renamed OutFileName.
             this.renameFlashFiles();
             this.package = new Package();
-            this.package.Init(AlnoZa.FlashHtmlGenerator.Properties.Resources.ResourceExpanderScript, this.outputPath);
-            this.package.SetResourceFiles(this.getReplasbleAndResourceFileContents(new List<string> { "html_skinableplayer_nogtm" }, playerColor));
+            this.package.Init(Properties.Resources.ResourceExpanderScript, this.outputPath);
+            this.package.SetResourceFiles(this.getReplaceableAndResourceFileContents(new List<string> { "html_skinableplayer_nogtm" }, playerColor));
             // The colour code packs two values: the hundreds digit picks the skin and the
             // remainder picks the colour. For example, 105 gives skin 1 and colour 5, which loads
             // resource "html_skinableplayer_nogtm_1_#D2691E". Only skin 1 produces keys and values
             // here.
-            int playerColor2 = playerColor / 100;
-            this.package.SetChangeableValues(this.getNeededReplacableKeys(playerColor2), this.generateFlashListStringBy(playerColor2));
+            int skin = playerColor / 100;
+            this.package.SetChangeableValues(this.getNeededReplaceableKeys(skin), this.generateFlashListStringBy(skin));
             this.package.CreateDirs();
             this.package.CreateFiles(new List<string> { "html_skinableplayer_nogtm" });
         }
@@ -124,10 +124,10 @@ namespace AlnoZa.FlashHtmlGenerator
             }
         }
 
-        private IList<string> getNeededReplacableKeys(int color)
+        private IList<string> getNeededReplaceableKeys(int skin)
         {
             string[] replaceableKeys = null;
-            if (color == 1)
+            if (skin == 1)
             {
                 replaceableKeys = new string[8];
                 replaceableKeys[0] = "\r\n <script language=\"javascript\" type= \"text/javascript\">\r\n skinOverrides[\"playerDivWidth\"] = 481; \r\n skinOverrides[\"playerDivHeight\"] = 360; \r\n skinOverrides[\"linkboxContent1\"] = \"<div class= \\\"linktext1\\\"><a  href= \\\"/guides/\\\" target= \\\"_blank\\\">##TEXT_REPLASERS_REVIEWS##</a> | <a  href= \\\"/##PROGRAMPAGE##\\\" target= \\\"_blank\\\">##TEXT_REPLASERS_HOME##</a> | <a href= \\\"/\\\" target= \\\"_blank\\\">AlnoZa</a></div>\";\r\n skinOverrides[\"brareniaLogo\"] = \"##PROG_DIR_1##/logo.gif\";\r\n skinOverrides[\"brareniaLogoFilterType\"] = \"light\";\r\n </script>\r\n <script language=\"JavaScript\" src= \"##PROG_DIR_1##/skins_ayb7Pw.js\"></script>\r\n ";
@@ -142,25 +142,25 @@ namespace AlnoZa.FlashHtmlGenerator
             return replaceableKeys;
         }
 
-        private IList<string> generateFlashListStringBy(int color)
+        private IList<string> generateFlashListStringBy(int skin)
         {
-            string[] strArray = null;
-            if (color == 1)
+            string[] values = null;
+            if (skin == 1)
             {
-                this.getLinkInfo(out string str, out string str2);
+                this.getLinkInfo(out string linkUrl, out string linkText);
                 // Only the first added item is used, so Generate needs at least one item. This
-                // array has the same eight-entry length as the one from getNeededReplacableKeys.
-                strArray = new string[] { this.items[0].OutFileName.Replace(@"\", "/"), System.IO.Path.GetFileName(this.items[0].OutFileName), this.getArtistTitle(this.items[0]), this.getSongTitle(this.items[0]), this.outputPath, this.getGuidesPageUrl(), str, str2 };
+                // array has the same eight-entry length as the one from getNeededReplaceableKeys.
+                values = new string[] { this.items[0].OutFileName.Replace(@"\", "/"), Path.GetFileName(this.items[0].OutFileName), this.getArtistTitle(this.items[0]), this.getSongTitle(this.items[0]), this.outputPath, this.getGuidesPageUrl(), linkUrl, linkText };
             }
-            return strArray;
+            return values;
         }
 
-        private IList<object> getReplasbleAndResourceFileContents(IList<string> replaceableKeys, int color)
+        private IList<object> getReplaceableAndResourceFileContents(IList<string> replaceableKeys, int color)
         {
             IList<object> list = new List<object>();
             foreach (string str in this.package.Keys)
             {
-                list.Add(AlnoZa.FlashHtmlGenerator.Properties.Resources.ResourceManager.GetObject(this.getResourceName(str, color)));
+                list.Add(Properties.Resources.ResourceManager.GetObject(this.getResourceName(str, color)));
             }
             return list;
         }
@@ -181,20 +181,20 @@ namespace AlnoZa.FlashHtmlGenerator
         /// </summary>
         private string getArtistTitle(ConversionItem item)
         {
-            if (item.Info is TagsInfo info && (info != null) && !string.IsNullOrEmpty(info.Artist))
+            if (item.Info is TagsInfo info && !string.IsNullOrEmpty(info.Artist))
             {
                 return encodeScriptString(info.Artist);
             }
-            return encodeScriptString(System.IO.Path.GetFileNameWithoutExtension(item.OutFileName));
+            return encodeScriptString(Path.GetFileNameWithoutExtension(item.OutFileName));
         }
 
         private string getSongTitle(ConversionItem item)
         {
-            if (item.Info is TagsInfo info && (info != null) && !string.IsNullOrEmpty(info.Title))
+            if (item.Info is TagsInfo info && !string.IsNullOrEmpty(info.Title))
             {
                 return encodeScriptString(info.Title);
             }
-            return encodeScriptString(System.IO.Path.GetFileNameWithoutExtension(item.OutFileName));
+            return encodeScriptString(Path.GetFileNameWithoutExtension(item.OutFileName));
         }
 
         private static string encodeScriptString(string value)
@@ -224,12 +224,12 @@ namespace AlnoZa.FlashHtmlGenerator
 
         /// <summary>
         /// The defaults stay when the registry key has no values. Otherwise one value is chosen at
-        /// random: its name becomes author and its data becomes progTitle.
+        /// random: its name becomes linkText and its data becomes linkUrl.
         /// </summary>
-        private void getLinkInfo(out string progTitle, out string author)
+        private void getLinkInfo(out string linkUrl, out string linkText)
         {
-            progTitle = System.IO.Path.Combine(BrareniaUrls.CompanyRootUrl, Programs.GetProgramPageUrlSubstring(Programs.ID.ADAVC));
-            author = "videolinks.example";
+            linkUrl = Path.Combine(BrareniaUrls.CompanyRootUrl, Programs.GetProgramPageUrlSubstring(Programs.ID.ADAVC));
+            linkText = "videolinks.example";
             Regedit regedit = new Regedit(Programs.LINKS_REG_KEY);
             regedit.Open(false);
             int count = regedit.GetValueNames().Count;
@@ -241,8 +241,8 @@ namespace AlnoZa.FlashHtmlGenerator
             int i = (count > 1) ? rnd.Next(count) : 0;
             try
             {
-                progTitle = regedit.GetValue(regedit.GetValueNames()[i], progTitle) as string;
-                author = regedit.GetValueNames()[i];
+                linkUrl = regedit.GetValue(regedit.GetValueNames()[i], linkUrl);
+                linkText = regedit.GetValueNames()[i];
             }
             catch (Exception)
             {

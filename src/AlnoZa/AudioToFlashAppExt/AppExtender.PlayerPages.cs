@@ -17,7 +17,7 @@ namespace AlnoZa.AudioToFlashAppExt
         #region constants
 
         private static readonly string ShowExampleKeyName;
-        private static readonly string PlayerWidthKeyName;
+        private static readonly string PlayerTypeKeyName;
         private static readonly string SWFNamePatternFromFile;
 
         #endregion
@@ -50,7 +50,7 @@ namespace AlnoZa.AudioToFlashAppExt
         static AppExtender()
         {
             ShowExampleKeyName = "AudioToFlashAppExtShowAnHTMLExampleFileAfterConversion";
-            PlayerWidthKeyName = "playerType";
+            PlayerTypeKeyName = "playerType";
             SWFNamePatternFromFile = "{0}.swf";
         }
 
@@ -77,27 +77,27 @@ namespace AlnoZa.AudioToFlashAppExt
             return null;
         }
 
-        private void InitPlayerSettingsForm( Form o )
+        private void SetControlTexts( Form form )
         {
             _checkShowExample.Text = CommonData.ShowAnHTMLExampleFileAfterConversion;
             _btnPlayerSettings.Text = CommonData.Player;
         }
 
-        private void BtnPlayerSettings_Click( object o, EventArgs e )
+        private void BtnPlayerSettings_Click( object sender, EventArgs e )
         {
-            _appPropsReader.Get<int>( PlayerWidthKeyName, 101 );
+            _appPropsReader.Get<int>( PlayerTypeKeyName, 101 );
             playerSettingsForm.ShowModal( _appPropsCache as IPropsReader );
         }
 
-        private void CreateSWFFiles( int count, int swfWidth, int swfHeight )
+        private void CreateSWFFiles( int width, int height, int playerType )
         {
-            var HTMLSWFGen = new HTMLSWFGeneratorStandIn();
+            var generator = new HTMLSWFGeneratorStandIn();
 
             try
             {
                 foreach( ConversionItem it in _conversionItems )
                 {
-                    string swfFileName = (string)it.OutFileName;
+                    string swfFileName = it.OutFileName;
 
                     // Output file names containing '&' are renamed on disk with '_' in its place
                     // before being added, so the generator only ever sees the renamed path. The
@@ -114,10 +114,10 @@ namespace AlnoZa.AudioToFlashAppExt
                         File.Move( it.OutFileName, swfFileName );
                     }
 
-                    HTMLSWFGen.Add( swfFileName, count, swfWidth, swfHeight );
+                    generator.Add( swfFileName, width, height, playerType );
                 }
 
-                HTMLSWFGen.Generate();
+                generator.Generate();
             }
             catch
             {
@@ -129,37 +129,37 @@ namespace AlnoZa.AudioToFlashAppExt
             _conversionItems.Clear();
         }
 
-        private void CreateHtmlFiles( int count, int swfWidth, int swfHeight )
+        private void CreateHtmlFiles( int width, int height, int playerType )
         {
-            HtmlGenerator generator = new AlnoZa.FlashHtmlGenerator.HtmlGenerator();
+            HtmlGenerator generator = new HtmlGenerator();
             generator.Init( _appPropsReader.Get<string>( Defs.PN.GEN_HTML_USE_WILDCARD_PATH.ToString(), "" ) );
 
             try
             {
                 foreach( ConversionItem it in _conversionItems )
                     generator.Add( it );
-                generator.Generate( swfHeight );
+                generator.Generate( playerType );
             }
             catch
             {
-                // „To not interfere”
+                // not interfere
             }
 
             // Cleared even after a failure, so items never carry over into the next batch.
             _conversionItems.Clear();
         }
 
-        private void CreateHTMLFilesCount( Point player )
+        private void CreatePlayerFiles( Point playerSize )
         {
-            int width = _appPropsReader.Get<int>( PlayerWidthKeyName, 101 );
+            int playerType = _appPropsReader.Get<int>( PlayerTypeKeyName, 101 );
 
-            // A saved width of 201 or more builds one Flash player page from all outputs; anything
-            // lower, including the 101 default used when no width is saved, writes HTML pages
-            // instead.
-            if( width >= 201 )
-                CreateSWFFiles( player.X, player.Y, width );
+            // A saved player type of 201 or more builds one Flash player page from all outputs;
+            // anything lower, including the 101 default used when no type is saved, writes HTML
+            // pages instead.
+            if( playerType >= 201 )
+                CreateSWFFiles( playerSize.X, playerSize.Y, playerType );
             else
-                CreateHtmlFiles( player.X, player.Y, width );
+                CreateHtmlFiles( playerSize.X, playerSize.Y, playerType );
         }
 
         private string GetHtmlFilePath()
@@ -197,16 +197,16 @@ namespace AlnoZa.AudioToFlashAppExt
 
         private string HtmlWildCardStringConversion()
         {
-            string strTitionStr = GetDateFileName();
+            string fileName = GetDateFileName();
 
-            strTitionStr = strTitionStr.Replace( '(', '.' );
-            strTitionStr = strTitionStr.Replace( ')', '.' );
+            fileName = fileName.Replace( '(', '.' );
+            fileName = fileName.Replace( ')', '.' );
 
             string pattern = @"(\.htm+)$";
             var regex = new Regex( pattern );
-            strTitionStr = regex.Replace( strTitionStr, pattern );
+            fileName = regex.Replace( fileName, pattern );
 
-            return strTitionStr;
+            return fileName;
         }
         #endregion
 

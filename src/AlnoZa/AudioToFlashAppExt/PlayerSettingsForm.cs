@@ -10,7 +10,7 @@ namespace AlnoZa.AudioToFlashAppExt {
   using AlnoZa.Utils;
 
   public class PlayerSettingsForm : Form {
-    private const int count = 6;
+    private const int TypeCount = 6;
     private readonly Form baseform;
     private IPropsReader props;
     private static IDictionary<int, string> playerImages;
@@ -43,7 +43,7 @@ namespace AlnoZa.AudioToFlashAppExt {
       imageName[6] = "AudioToFlashPlayerFlash1Player41.png";
       // Keys are type*100+style for types 1..6 and styles 1..7, so 42 entries from 101 to 607.
       // Example: 302 maps to "302imageName-AudioToFlashPlayerFlash1Player12.png".
-      for (int t = 1; t <= count; t++) {
+      for (int t = 1; t <= TypeCount; t++) {
         for (int c = 1; c <= imageName.Length; c++) {
           int id = t * 100 + c;
           playerImages.Add (id, string.Concat (id, "imageName-", imageName[c - 1]));
@@ -79,40 +79,40 @@ namespace AlnoZa.AudioToFlashAppExt {
 
     #region Loading
     private void Init () {
-      int cur = props.Get ("playerType", 101);
-      int selected_i, selected_l;
+      int code = props.Get ("playerType", 101);
+      int selectedType, selectedStyle;
       // The default code 101 selects the first type with the first style.
-      CalcTypes (cur, out selected_i, out selected_l);
+      CalcTypes (code, out selectedType, out selectedStyle);
       // Set the type before the style: changing the type rebuilds the style list and reselects its
       // first item, which would wipe a style chosen earlier.
-      PlayerType.SelectedIndex = selected_i - 1;
+      PlayerType.SelectedIndex = selectedType - 1;
       StyleImagesListControl.SelectedIndices.Clear ();
       // A style number of 0, or one above the rebuilt list's count (7 for the first type, 6
       // otherwise), throws here.
-      StyleImagesListControl.Items[selected_l - 1].Selected = true;
+      StyleImagesListControl.Items[selectedStyle - 1].Selected = true;
       StyleImagesListControl.Select ();
     }
 
     /// <summary>
     /// Turns a stored code into 1-based combo and list positions. The hundreds digit is 1 for the
-    /// first type and 5..9 for types 2..6; the rest is the style. Example: 803 gives t=5 ("As exe
-    /// file") and l=3.
+    /// first type and 5..9 for types 2..6; the rest is the style. Example: 803 gives type 5 ("As
+    /// exe file") and style 3.
     /// </summary>
-    private void CalcTypes (int value, out int t, out int l) {
+    private void CalcTypes (int code, out int type, out int style) {
       // Codes below 100 carry no type digit.
-      if (value < 100) {
+      if (code < 100) {
         throw new IndexOutOfRangeException ("Invalid player option.");
       }
-      int len = value / 100;
-      t = len;
-      switch (len) {
-        case 5: t = 2; break;
-        case 6: t = 3; break;
-        case 7: t = 4; break;
-        case 8: t = 5; break;
-        case 9: t = 6; break;
+      int typeDigit = code / 100;
+      type = typeDigit;
+      switch (typeDigit) {
+        case 5: type = 2; break;
+        case 6: type = 3; break;
+        case 7: type = 4; break;
+        case 8: type = 5; break;
+        case 9: type = 6; break;
       }
-      l = value % 100;
+      style = code % 100;
     }
 
     private void LoadPlayerTypes () {
@@ -163,8 +163,8 @@ namespace AlnoZa.AudioToFlashAppExt {
     /// above 7 throws KeyNotFoundException. A resource that is missing or is not an image leaves
     /// the preview empty.
     /// </summary>
-    private void ChangePlayerView (int t, int l) {
-      string name = "Style" + playerImages[t * 100 + l];
+    private void ChangePlayerView (int type, int style) {
+      string name = "Style" + playerImages[type * 100 + style];
       playerImage.Image = Properties.Resources.ResourceManager.GetObject (name) as Image;
     }
     #endregion
@@ -203,7 +203,7 @@ namespace AlnoZa.AudioToFlashAppExt {
     /// Inverse of CalcTypes. Example: fourth type ("As flv file") with the second style gives
     /// 7*100+2 = 702.
     /// </summary>
-    private int GetPlayerVerion () {
+    private int GetPlayerCode () {
       int t = 1;
       switch (PlayerType.SelectedIndex + 1) {
         case 2:
@@ -232,8 +232,7 @@ namespace AlnoZa.AudioToFlashAppExt {
     }
 
     private void SetProps () {
-      IPropsCache p = props as IPropsCache;
-      p.Set ("playerType", GetPlayerVerion ());
+      (props as IPropsCache).Set ("playerType", GetPlayerCode ());
     }
     #endregion
 

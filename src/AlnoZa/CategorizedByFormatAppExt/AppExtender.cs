@@ -27,7 +27,7 @@ namespace AlnoZa.CategorizedByFormatAppExt
 		ComboBox    m_cmbCategories;
 		Button      m_btnDone;
 		bool        m_flgTagsAreAvailable = false;
-		string      m_params = "";
+		string      m_categoryTextId = "";
 
 		// Presets
 		IPropMan    m_propMan;
@@ -62,9 +62,9 @@ namespace AlnoZa.CategorizedByFormatAppExt
 				SetCategoryText((string)m_propMan["PRESET_FORMAT_CFGEXT_CATEGORY"]);
 		}
 
-		protected void SetCategoryText(string Id)
+		protected void SetCategoryText(string id)
 		{
-			m_params = Id;
+			m_categoryTextId = id;
 		}
 
 		private void OnLoad(object sender, object args)
@@ -84,20 +84,13 @@ namespace AlnoZa.CategorizedByFormatAppExt
 			ResourceManager rm = new ResourceManager("AlnoZa.CategorizedByFormatAppExt.Locals.AppExtenderDialog",
 					typeof(CommonData).Assembly);
 
-			IEnumerator _ie = m_form.Controls.GetEnumerator();
-			try
+			foreach (Control c in m_form.Controls)
 			{
-				while (_ie.MoveNext())
+				if (c.Name == "m_lblPleaseSelectCategory")
 				{
-					Control _c = (Control)_ie.Current;
-
-					if (_c.Name == "m_lblPleaseSelectCategory")
-					{
-						_c.Text = rm.GetString(m_params);
-					}
+					c.Text = rm.GetString(m_categoryTextId);
 				}
 			}
-			finally { if (_ie is IDisposable) ((IDisposable)_ie).Dispose(); };
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -132,7 +125,7 @@ namespace AlnoZa.CategorizedByFormatAppExt
 						{
 							if (c.Name == "m_lblPleaseSelectCategory")
 							{
-								c.Text = rm.GetString(m_params);
+								c.Text = rm.GetString(m_categoryTextId);
 							}
 						}
 						break;
