@@ -171,8 +171,8 @@ namespace AlnoZa.AVConverter
 			uint num = videoConverter.GetNumberOfSupportedVideoFormats();
 			for (uint i = 0; i < num; i++)
 			{
-				string containerName = VideoFunctions.GetContainerName(videoFormats[(int)(i)], videoConverter);
-				dict[(int)videoFormats[(int)(i)]] = (containerName == VideoDefs.VideoContainers.MEDIA_CONTAINER_UNKNOWN ? "" : containerName);
+				string containerName = VideoFunctions.GetContainerName(videoFormats[(int)i], videoConverter);
+				dict[(int)videoFormats[(int)i]] = (containerName == VideoDefs.VideoContainers.MEDIA_CONTAINER_UNKNOWN ? "" : containerName);
 			}
 			// Key -1 stands for an unknown format, so lookups with it return an empty name instead
 			// of failing.
@@ -196,7 +196,7 @@ namespace AlnoZa.AVConverter
 			uint num = videoConverter.GetNumberOfSupportedVideoFormats();
 			for (uint i = 0; i < num; i++)
 			{
-				int format = (int)videoFormats[(int)(i)];
+				int format = (int)videoFormats[(int)i];
 				dict[format] = VideoFunctions.GetCodecName(format, videoConverter);
 			}
 
@@ -220,7 +220,7 @@ namespace AlnoZa.AVConverter
 			uint num = videoConverter.GetNumberOfSupportedVideoFormats();
 			for (uint i = 0; i < num; i++)
 			{
-				int format = (int)videoFormats[(int)(i)];
+				int format = (int)videoFormats[(int)i];
 				dict[format] = VideoDefs.GetFormatName(format);
 			}
 

@@ -20,7 +20,7 @@ namespace TagWriting
 				{
 					// With create set to true, GetTag adds an ID3v2 tag to a file that has none, such
 					// as a freshly converted MP3.
-					TagLib.Id3v2.Tag tag = GetTag2(file, TagTypes.Id3v2, true) as TagLib.Id3v2.Tag;
+					TagLib.Id3v2.Tag tag = GetTag(file, TagTypes.Id3v2, true) as TagLib.Id3v2.Tag;
 					if (tag == null)
 					{
 						throw new NullReferenceException((string)ConcatStrings(Localization.Bootstrap.LookupString(2046), fileName));
@@ -31,39 +31,37 @@ namespace TagWriting
 					}
 					// Version 3 selects ID3v2.3 for the frames written when the file is saved.
 					SetVersion(tag, (byte)3);
-					SetTrack(tag, (uint)((AlnoZa.Utils.TagsInfo)tags).Track);
-					SetTitle(tag, ((AlnoZa.Utils.TagsInfo)tags).Title);
+					AlnoZa.Utils.TagsInfo info = (AlnoZa.Utils.TagsInfo)tags;
+					SetTrack(tag, (uint)info.Track);
+					SetTitle(tag, info.Title);
 					uint year;
 					// Year is written only when the text parses as an unsigned integer. Empty or
 					// non-numeric text such as "n/a" leaves the year unset, and since the tag was
 					// cleared, the old year is gone too.
-					if (uint.TryParse(((AlnoZa.Utils.TagsInfo)tags).Year, out year))
+					if (uint.TryParse(info.Year, out year))
 					{
 						SetYear(tag, year);
 					}
-					SetAlbum(tag, ((AlnoZa.Utils.TagsInfo)tags).Album);
-					TagLib.Id3v2.Tag genreTag = tag;
+					SetAlbum(tag, info.Album);
 					// Genre and artist are stored as single-element arrays, so they replace any
 					// list with exactly one value, which may be null.
 					string[] genres = new string[1];
-					genres[0] = ((AlnoZa.Utils.TagsInfo)tags).Genre;
-					SetGenres(genreTag, genres);
-					TagLib.Id3v2.Tag performerTag = tag;
+					genres[0] = info.Genre;
+					SetGenres(tag, genres);
 					string[] performers = new string[1];
-					performers[0] = ((AlnoZa.Utils.TagsInfo)tags).Artist;
-					SetPerformers(performerTag, performers);
-					SetComment(tag, ((AlnoZa.Utils.TagsInfo)tags).Comment);
+					performers[0] = info.Artist;
+					SetPerformers(tag, performers);
+					SetComment(tag, info.Comment);
 					try
 					{
 						// Artwork is optional. Any exception while loading or attaching the image
 						// is swallowed so that a bad image file never stops the text tags from
 						// being saved.
-						if (((AlnoZa.Utils.TagsInfo)tags).AttachPicture && !IsStringEmpty(((AlnoZa.Utils.TagsInfo)tags).ArtworkFileName))
+						if (info.AttachPicture && !IsStringEmpty(info.ArtworkFileName))
 						{
-							TagLib.Id3v2.Tag pictureTag = tag;
 							TagLib.Picture[] pictures = new TagLib.Picture[1];
-							pictures[0] = new TagLib.Picture(((AlnoZa.Utils.TagsInfo)tags).ArtworkFileName);
-							SetPictures(pictureTag, pictures);
+							pictures[0] = new TagLib.Picture(info.ArtworkFileName);
+							SetPictures(tag, pictures);
 							// The type is set after assignment by reading the tag's pictures back,
 							// so it applies to the stored picture. Index 0 is valid because
 							// exactly one picture was just assigned.
@@ -98,7 +96,7 @@ namespace TagWriting
 			return TagLib.File.Create((string)fileName);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object GetTag2(object file, TagLib.TagTypes type, bool create)
+		internal static object GetTag(object file, TagLib.TagTypes type, bool create)
 		{
 			return ((TagLib.File)file).GetTag(type, create);
 		}
