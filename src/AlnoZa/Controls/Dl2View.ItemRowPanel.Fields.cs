@@ -53,7 +53,7 @@ namespace AlnoZa.Controls
 			{
 				// Only Failed changes LayoutMode, to Retry. The other states leave the current
 				// button mode as it is.
-				switch (VsAvyONSVHjmO509OEp(item))
+				switch (GetItemState(item))
 				{
 					case DliItem.ItemState.Waiting:
 						ItemInfo = PDOohnQU5UcrWhksZ4A();
@@ -91,13 +91,13 @@ namespace AlnoZa.Controls
 
 			private void UpdateStatus()
 			{
-				if (VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Downloading || VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Preparing)
+				if (GetItemState(item) == DliItem.ItemState.Downloading || GetItemState(item) == DliItem.ItemState.Preparing)
 				{
 					InvalidateControl(this);
 				}
 				// Downloading returns here, before the idle check, so a downloading item always
 				// shows its own progress.
-				if (VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Downloading)
+				if (GetItemState(item) == DliItem.ItemState.Downloading)
 				{
 					SetProgress(tOciQNQafsdqSCh0AFs(item));
 					return;
@@ -109,10 +109,10 @@ namespace AlnoZa.Controls
 				}
 				// These states keep the item's progress value. Any state not tested above or here
 				// resets the bar to 0.
-				if (VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Converting
-					|| VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Stopping
-					|| VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Paused
-					|| VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Failed)
+				if (GetItemState(item) == DliItem.ItemState.Converting
+					|| GetItemState(item) == DliItem.ItemState.Stopping
+					|| GetItemState(item) == DliItem.ItemState.Paused
+					|| GetItemState(item) == DliItem.ItemState.Failed)
 				{
 					SetProgress(tOciQNQafsdqSCh0AFs(item));
 				}

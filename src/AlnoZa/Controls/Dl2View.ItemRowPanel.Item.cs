@@ -24,7 +24,7 @@ namespace AlnoZa.Controls
 				{
 					previous.FieldUpdatedEventHandler -= new EventHandler<FieldUpdatedEventArgs>(OnFieldUpdated);
 					mbaa0aEpJiiZ70tuwag(previous, new EventHandler(HandleRefresh));
-					VsAvyONSVHjmO509OEp(previous);
+					GetItemState(previous);
 				}
 
 				Graphics graphics = DaVO3nkvKd();
@@ -42,15 +42,15 @@ namespace AlnoZa.Controls
 					// A Broken item always gets pendingTextColor, whatever the selection.
 					// Otherwise the colour depends on whether the owner's selection contains the
 					// item.
-					ConfigureLabel((Label)nameLabel, (string)Eo0FE3QGl5sLN03R0co(newItem), (Font)krnHat9I7xTkfld45dY(this), new Rectangle(KhoidT7LiG, detailTop, rightEdge - KhoidT7LiG - 23, 20), VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Broken ? pendingTextColor : (((Dl2View)owner).Vk60ghFlJu.Contains((DliItem)item) ? selectedTextColor : dimTextColor), EofIYfEFwsuVEoCFFZb());
+					ConfigureLabel((Label)nameLabel, (string)Eo0FE3QGl5sLN03R0co(newItem), (Font)krnHat9I7xTkfld45dY(this), new Rectangle(detailLeft, detailTop, rightEdge - detailLeft - 23, 20), GetItemState(item) == DliItem.ItemState.Broken ? pendingTextColor : (((Dl2View)owner).SelectedItems.Contains((DliItem)item) ? selectedTextColor : dimTextColor), EofIYfEFwsuVEoCFFZb());
 					// A Running item overwrites the name label with Caption at the title position.
 					// The second call replaces the text set just above it rather than adding a
 					// second label.
-					if (VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Running)
-						ConfigureLabel((Label)nameLabel, (string)Caption, (Font)krnHat9I7xTkfld45dY(this), new Rectangle(titleLeft, labelTop, rightEdge - titleLeft - 21, 20), ((Dl2View)owner).Vk60ghFlJu.Contains((DliItem)item) ? selectedTextColor : dimTextColor, highlighted ? f0Nxe5Nbpke6OjqBhpc() : defaultTextColor);
+					if (GetItemState(item) == DliItem.ItemState.Running)
+						ConfigureLabel((Label)nameLabel, (string)Caption, (Font)krnHat9I7xTkfld45dY(this), new Rectangle(titleLeft, labelTop, rightEdge - titleLeft - 21, 20), ((Dl2View)owner).SelectedItems.Contains((DliItem)item) ? selectedTextColor : dimTextColor, highlighted ? f0Nxe5Nbpke6OjqBhpc() : defaultTextColor);
 					XlvbT2ETfg9DF97TD1G(graphics, E5anvhEuVmZuOGPhXNd(), 0, 0, xeIvGEERTN2Q8KinqkF(InfoButton) + 7, KRJfhdQ9yfpoTs2Iio2(this) - 2);
 
-					DliItem.ItemState state = VsAvyONSVHjmO509OEp(item);
+					DliItem.ItemState state = GetItemState(item);
 					// Reconnect and InQueue show the speed/status label only for Downloader items.
 					// Other kinds in those states leave it unchanged.
 					if (state == DliItem.ItemState.UserAction
@@ -60,7 +60,7 @@ namespace AlnoZa.Controls
 						|| state == DliItem.ItemState.Prepare
 						|| ((state == DliItem.ItemState.Reconnect || state == DliItem.ItemState.InQueue) && p6eIUwQcknGjOQpyGU8(item) == DliItem.ItemKind.Downloader))
 					{
-						ConfigureLabelAt((Label)SpeedLabel, GetStatusText2(), (Font)Icon, new Point(iconLeft, labelTop), ((Dl2View)owner).Vk60ghFlJu.Contains((DliItem)item) ? selectedTextColor : dimTextColor, highlighted ? f0Nxe5Nbpke6OjqBhpc() : defaultTextColor);
+						ConfigureLabelAt((Label)SpeedLabel, GetStatusText2(), (Font)Icon, new Point(iconLeft, labelTop), ((Dl2View)owner).SelectedItems.Contains((DliItem)item) ? selectedTextColor : dimTextColor, highlighted ? f0Nxe5Nbpke6OjqBhpc() : defaultTextColor);
 					}
 				}
 				else
@@ -68,14 +68,14 @@ namespace AlnoZa.Controls
 					// This branch draws straight onto the Graphics instead of configuring labels.
 					// EndEllipsis trims text that is wider than the space left of the progress
 					// bar.
-					a9Dts7EXsNGGpSjkbJC(graphics, Eo0FE3QGl5sLN03R0co(newItem), detailFont, new Rectangle(KhoidT7LiG, detailTop, EVm36rNW3NZmDIr7JWW(ProgressBar) - KhoidT7LiG - 23, 20), VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Broken ? pendingTextColor : disabledColor, EofIYfEFwsuVEoCFFZb(), TextFormatFlags.EndEllipsis);
-					if (VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Running)
+					a9Dts7EXsNGGpSjkbJC(graphics, Eo0FE3QGl5sLN03R0co(newItem), detailFont, new Rectangle(detailLeft, detailTop, EVm36rNW3NZmDIr7JWW(ProgressBar) - detailLeft - 23, 20), GetItemState(item) == DliItem.ItemState.Broken ? pendingTextColor : disabledColor, EofIYfEFwsuVEoCFFZb(), TextFormatFlags.EndEllipsis);
+					if (GetItemState(item) == DliItem.ItemState.Running)
 						a9Dts7EXsNGGpSjkbJC(graphics, Caption, selectedFont, new Rectangle(titleLeft, labelTop, EVm36rNW3NZmDIr7JWW(ProgressBar) - titleLeft - 21, 20), disabledColor, highlighted ? f0Nxe5Nbpke6OjqBhpc() : defaultTextColor, TextFormatFlags.EndEllipsis);
 					XlvbT2ETfg9DF97TD1G(graphics, E5anvhEuVmZuOGPhXNd(), 0, 0, xeIvGEERTN2Q8KinqkF(InfoButton) + 7, KRJfhdQ9yfpoTs2Iio2(this) - 2);
 					// Only Running items draw the status text on this path, unlike the label path,
 					// which also covers queued and preparing states.
-					if (VsAvyONSVHjmO509OEp(item) == DliItem.ItemState.Running)
-						KF8WAIEJNTiBSL9MKoi(graphics, GetStatusText2(), Icon, new Point(iconLeft, labelTop), ((Dl2View)owner).Vk60ghFlJu.Contains((DliItem)item) ? selectedTextColor : dimTextColor, highlighted ? f0Nxe5Nbpke6OjqBhpc() : defaultTextColor, TextFormatFlags.Default);
+					if (GetItemState(item) == DliItem.ItemState.Running)
+						KF8WAIEJNTiBSL9MKoi(graphics, GetStatusText2(), Icon, new Point(iconLeft, labelTop), ((Dl2View)owner).SelectedItems.Contains((DliItem)item) ? selectedTextColor : dimTextColor, highlighted ? f0Nxe5Nbpke6OjqBhpc() : defaultTextColor, TextFormatFlags.Default);
 				}
 
 				aeQHlkESAXMiJMLhgEH(this);
@@ -83,7 +83,7 @@ namespace AlnoZa.Controls
 				// The state field is re-applied only when the old and new items differ in state.
 				// This keeps button images and colours in step without redoing the work for every
 				// swap.
-				if (item != null && previous != null && VsAvyONSVHjmO509OEp(item) != VsAvyONSVHjmO509OEp(previous))
+				if (item != null && previous != null && GetItemState(item) != GetItemState(previous))
 					ApplyField(DliItem.FieldType.state);
 				HSKS2sExNJFGE3k9fqk(this);
 				// Invalidate queues a repaint rather than drawing at once, so several field

@@ -42,7 +42,7 @@ namespace AlnoZa.Controls
           // The hit box for renaming is the name area at its detail position, not the whole row.
           var view = (Dl2View)owner;
           var name = (Control)nameLabel;
-          Rectangle nameRect = new Rectangle(KhoidT7LiG, detailTop, name.Width, name.Height);
+          Rectangle nameRect = new Rectangle(detailLeft, detailTop, name.Width, name.Height);
 
           // Renaming starts only when the list is not busy, the job has not started, and the press
           // lands on the name. Any other press falls through to selection.
@@ -126,9 +126,9 @@ namespace AlnoZa.Controls
 
           try
           {
-              // Both SelectedItems and Vk60ghFlJu are read from the owner on every paint, so the
-              // row reflects the current selection each time it is drawn.
-              bool selected = view.Vk60ghFlJu.Contains(dli);
+              // The owner's selection is read on every paint, so the row reflects the current
+              // selection each time it is drawn.
+              bool selected = view.SelectedItems.Contains(dli);
               int idx = view.Items.IndexOf(dli);
               // The separator under an unselected row is dropped when the next row is selected.
               // The row below's own highlight then forms the edge. For example, row 3 loses its
@@ -200,7 +200,7 @@ namespace AlnoZa.Controls
                   if (showDetail && !isEditing)
                   {
                       TextRenderer.DrawText(g, dli.Name, (Font)detailFont,
-                          new Rectangle(KhoidT7LiG, detailTop, progress.Left - KhoidT7LiG - 23, 20),
+                          new Rectangle(detailLeft, detailTop, progress.Left - detailLeft - 23, 20),
                           dli.State == DliItem.ItemState.PENDING ? pendingTextColor : disabledColor, Color.Transparent,
                           TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                   }
