@@ -18,10 +18,10 @@ namespace AlnoZa.VideoToFlashAppExt
             this.props = props;
             this.propsReader = props as IPropsReader;
             this.registryProps = new RegistryPropsWriter(regKey);
-            ((IPropsSaveToHelper)props).AddStorableValue(KeyNameLastTab, 101);
+            ((IPropsSaveToHelper)props).AddStorableValue(KeyNamePlayerType, 101);
             ((IPropsSaveToHelper)props).AddStorableValue(KeyNameShowHTMLFile, 0);
             this.playerSettingsForm = new PlayerSettingsForm(mainForm);
-            this.appExtender.Init(log, mainForm, locMgr, null, propman, regKey);
+            this.categoryHelper.Init(log, mainForm, locMgr, null, propman, regKey);
         }
 
         public object DoAction(Defs.ACT action, Form form, object obj1, object obj2)

@@ -17,7 +17,7 @@ namespace AlnoZa.VideoToFlashAppExt
     public partial class AppExtender : IAppExtender
     {
         private static readonly string KeyNameShowHTMLFile = "ShowHTMLFile";
-        private static readonly string KeyNameLastTab = "flash#type_size";
+        private static readonly string KeyNamePlayerType = "flash#type_size";
 
         private readonly IList<ConversionItem> convertedFiles;
 
@@ -36,7 +36,7 @@ namespace AlnoZa.VideoToFlashAppExt
         private ComboBox targetFormatList;
         private bool useFlash = true;
         private bool useSWFGenerator;
-        private CategorizedByFormatAppExt.AppExtender appExtender;
+        private CategorizedByFormatAppExt.AppExtender categoryHelper;
 
         public object DoAction(string action, Form form, object obj1, object obj2)
         {
@@ -58,24 +58,24 @@ namespace AlnoZa.VideoToFlashAppExt
             }
         }
 
-        void DoConvert_OnConvertSuccess(object o, EventArgs p)
+        void DoConvert_OnConvertSuccess(object sender, EventArgs e)
         {
             this.showPlayerSettings.Enabled = IsShowOptionMakesSense();
         }
 
-        void DoConvert_OnConvert(object o, EventArgs p)
+        void DoConvert_OnConvert(object sender, EventArgs e)
         {
             this.showPlayerSettings.Enabled = IsShowOptionMakesSense();
         }
 
-        void showPlayerSettings_Click(object o, EventArgs p)
+        void showPlayerSettings_Click(object sender, EventArgs e)
         {
-            this.propsReader.Get<int>(KeyNameLastTab, 101);
+            this.propsReader.Get<int>(KeyNamePlayerType, 101);
 
             this.playerSettingsForm.ShowModal(this.props as IPropsReader);
         }
 
-        void form_Localize(Form o)
+        void form_Localize(Form localizedForm)
         {
             this.showHTML.Text = R.ShowAnHTMLExampleFileAfterConversion;
             this.showPlayerSettings.Text = R.Player;
@@ -106,9 +106,9 @@ namespace AlnoZa.VideoToFlashAppExt
             return result;
         }
 
-        private void GenerateHtml(System.Drawing.Point playerSize)
+        private void GenerateHtml(Point playerSize)
         {
-            int playerType = this.propsReader.Get<int>(KeyNameLastTab, 101);
+            int playerType = this.propsReader.Get<int>(KeyNamePlayerType, 101);
             // When the button would be disabled, the stored player type is ignored and 0 is used,
             // so the Flash page is built.
             if (IsShowOptionMakesSense() == false)
@@ -124,13 +124,13 @@ namespace AlnoZa.VideoToFlashAppExt
 
         private void GenerateVideoHtml(int width, int height, int playerType)
         {
-            var h = new VideoHtmlGenerator();
-            h.Init(this.propsReader.Get<string>(Defs.PN.OutputFolder.ToString(), ""));
+            var generator = new VideoHtmlGenerator();
+            generator.Init(this.propsReader.Get<string>(Defs.PN.OutputFolder.ToString(), ""));
             try
             {
                 foreach (ConversionItem ci in this.convertedFiles)
-                    h.Add(ci);
-                h.Generate(playerType);
+                    generator.Add(ci);
+                generator.Generate(playerType);
             }
             catch
             {
@@ -144,11 +144,11 @@ namespace AlnoZa.VideoToFlashAppExt
         #region HTML
         private string GetHtmlOutputDir()
         {
-            string l = this.propsReader.GetString(Defs.PN.OutputFolder.ToString());
-            if (l.EndsWith(".html"))
-                l = l.Substring(0, l.Length - 1);
+            string outputDir = this.propsReader.GetString(Defs.PN.OutputFolder.ToString());
+            if (outputDir.EndsWith(".html"))
+                outputDir = outputDir.Substring(0, outputDir.Length - 1);
 
-            string parentDir = Path.GetDirectoryName(l);
+            string parentDir = Path.GetDirectoryName(outputDir);
             string folderName = GetHtmlFolderName();
             // If the output folder's last segment already matches the stamped-folder pattern, its
             // parent is used, so a new folder is not nested inside an earlier one.
@@ -156,15 +156,15 @@ namespace AlnoZa.VideoToFlashAppExt
             {
                 // Keeps the leading separator, because the substring starts at the parent's
                 // length.
-                string lastPart = l.Substring(parentDir.Length);
+                string lastPart = outputDir.Substring(parentDir.Length);
                 var r = new Regex(GetHtmlFolderPattern());
                 if (r.IsMatch(lastPart))
-                    l = parentDir;
+                    outputDir = parentDir;
             }
 
-            if (l.EndsWith("\\") == false)
-                l = l + "\\";
-            string htmlDir = l + folderName + "\\";
+            if (outputDir.EndsWith("\\") == false)
+                outputDir = outputDir + "\\";
+            string htmlDir = outputDir + folderName + "\\";
             if (Directory.Exists(htmlDir) == false)
                 Directory.CreateDirectory(htmlDir);
 
@@ -174,17 +174,17 @@ namespace AlnoZa.VideoToFlashAppExt
         private string GetHtmlFolderName()
         {
             DateTime dt = DateTime.Now;
-            string tm = dt.ToShortDateString(), dtm = dt.ToLongTimeString();
+            string date = dt.ToShortDateString(), time = dt.ToLongTimeString();
             // Short date and long time text depend on the current culture; these separators become
             // '_' so the stamp can be used in a folder name.
             char[] chars = "-.,/();=:".ToCharArray();
             for (int i = 0; i < chars.Length; i++)
             {
                 char character = chars[i];
-                tm = tm.Replace(character, '_');
-                dtm = dtm.Replace(character, '_');
+                date = date.Replace(character, '_');
+                time = time.Replace(character, '_');
             }
-            return string.Format(R.Path4OnlineVideoConversionHtml, tm, dtm);
+            return string.Format(R.Path4OnlineVideoConversionHtml, date, time);
         }
 
         private string GetHtmlFolderPattern()
@@ -203,7 +203,7 @@ namespace AlnoZa.VideoToFlashAppExt
         public AppExtender()
         {
             this.convertedFiles = new List<ConversionItem>();
-            this.appExtender = new CategorizedByFormatAppExt.AppExtender();
+            this.categoryHelper = new CategorizedByFormatAppExt.AppExtender();
         }
     }
 }
