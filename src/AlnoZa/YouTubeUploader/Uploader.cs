@@ -27,7 +27,7 @@ namespace AlnoZa.YouTubeUploader
         public const string CONFIG_RETRYCOUNT = "RetryCount";
 
         private string ytClient="4oK7BeARss+e1bzjxuJ0sw==";
-        private string ytdk = "6aXfDnHak7GmeXFBFM9eW33ZPkkAG/1asSJspy2ViuPjZ7rRJIryKHrAtllJ/E4F/zSALC0wKPBKQkO3gdxaFbr/uR/KfNDiKQbd8fv5mtibAQgYYxJ7FfYDHCIoYB1yyAwy7VMQlNHmckXD9Dj8di7qvQz/+VNF+wRymBohPsalERcGdtEjiq5hZs7+p52tuw7EfQzcvRHSXUGvhMhYR20Y2ujvhRq7Vrzw7cwRHhMW5R6k3/8bNlGbiXod47tK2u3a68owzljmFLRXOpe9tA==";
+        private string ytDeveloperKey = "6aXfDnHak7GmeXFBFM9eW33ZPkkAG/1asSJspy2ViuPjZ7rRJIryKHrAtllJ/E4F/zSALC0wKPBKQkO3gdxaFbr/uR/KfNDiKQbd8fv5mtibAQgYYxJ7FfYDHCIoYB1yyAwy7VMQlNHmckXD9Dj8di7qvQz/+VNF+wRymBohPsalERcGdtEjiq5hZs7+p52tuw7EfQzcvRHSXUGvhMhYR20Y2ujvhRq7Vrzw7cwRHhMW5R6k3/8bNlGbiXod47tK2u3a68owzljmFLRXOpe9tA==";
 
         private string youtubeUploadAddress = "https://uploads.gdata.youtube.com";
         private string videoLinkPrefix = "http://www.youtube.com/watch?v=";
@@ -179,11 +179,11 @@ namespace AlnoZa.YouTubeUploader
         private static CategoryList categoryList = new CategoryList();
 
         private string user;
-        private string pw;
+        private string password;
 
         private string videoId;
 
-        private ResumableUploader ru;
+        private ResumableUploader resumableUploader;
         private UploadRow[] Rows = new UploadRow[0];
         private System.Threading.Timer RetryTimer;
         private EventWaitHandle uploadCompleteEvent = new EventWaitHandle(false, EventResetMode.AutoReset);
@@ -201,19 +201,19 @@ namespace AlnoZa.YouTubeUploader
         private GDataCredentials credentials;
         private bool retryTimerEnabled;
 
-        public Uploader(PropsProvider propsProvider, AlnoZa.SimpleLogger.Log logger, string user, string pw)
+        public Uploader(PropsProvider propsProvider, AlnoZa.SimpleLogger.Log logger, string user, string password)
         {
             this.propsProvider = propsProvider;
             this.youtubeUploadAddress = propsProvider.Get(YouTubeUploadAddress_PN, this.youtubeUploadAddress);
             this.log = logger;
             this.user = user;
-            this.pw = pw;
+            this.password = password;
             youtubeAccount = user;
 
-            // ytClient and ytdk are replaced by ecdc.make output before any use. ytdk is what is
-            // sent as DeveloperKey and to YouTubeRequestSettings.
+            // ytClient and ytDeveloperKey are replaced by ecdc.make output before any use.
+            // ytDeveloperKey is what is sent as DeveloperKey and to YouTubeRequestSettings.
             this.ytClient = ecdc.make(this.ytClient, this.videoLinkPrefix, false);
-            this.ytdk = ecdc.make(this.ytdk, this.videoLinkPrefix, false);
+            this.ytDeveloperKey = ecdc.make(this.ytDeveloperKey, this.videoLinkPrefix, false);
 
             this.queue = new List<UserState>();
             this.retryQueue = new List<UserState>();
@@ -224,9 +224,9 @@ namespace AlnoZa.YouTubeUploader
             // 3.
             LoadProps();
 
-            credentials = new GDataCredentials(this.user, this.pw);
+            credentials = new GDataCredentials(this.user, this.password);
             // A null or empty user or password throws even though credentials were already built.
-            if (string.IsNullOrEmpty(this.user) || string.IsNullOrEmpty(this.pw))
+            if (string.IsNullOrEmpty(this.user) || string.IsNullOrEmpty(this.password))
             {
                 throw new InvalidCredentialsException("Credentials not provided");
             }
@@ -237,7 +237,7 @@ namespace AlnoZa.YouTubeUploader
                 {
                    this.youTubeAuthenticator = new ClientLoginAuthenticator(ApplicationName, ServiceNames.YouTube, credentials,
                        new Uri(propsProvider.Get(YouTubeClientLoginUrl_PN, "https://www.google.com/accounts/ClientLogin")));
-                    this.youTubeAuthenticator.DeveloperKey = this.ytdk;
+                    this.youTubeAuthenticator.DeveloperKey = this.ytDeveloperKey;
                 }
                 catch (Exception)
                 {
@@ -285,9 +285,9 @@ namespace AlnoZa.YouTubeUploader
 
         public YTConstants.UploaderError Upload(string title, string description, int categoryIndex, string tags, bool privateVideo, string fileName)
         {
-            this.ru = new ResumableUploader(this.chunkSize);
-            this.ru.AsyncOperationCompleted += new AsyncOperationCompletedEventHandler(OnDone);
-            this.ru.AsyncOperationProgress += new AsyncOperationProgressEventHandler(OnProgress);
+            this.resumableUploader = new ResumableUploader(this.chunkSize);
+            this.resumableUploader.AsyncOperationCompleted += new AsyncOperationCompletedEventHandler(OnDone);
+            this.resumableUploader.AsyncOperationProgress += new AsyncOperationProgressEventHandler(OnProgress);
 
             StringBuilder sb = new StringBuilder("Uploading started");
             sb.AppendFormat("Retry counter = {0}, Threads = {1}, Chunksize = {2}", this.retryCount, this.maxQueue, this.chunkSize);
@@ -542,7 +542,7 @@ namespace AlnoZa.YouTubeUploader
                     this.errorCode = YTConstants.UploaderError.UnknownError;
                     this.errorInfoString = "Retrying (" + us.RetryCounter + "). Last error: " + us.Error;
                     this.log.inf("Retrying a row, current position is: " + us.CurrentPosition + ", ResumeUri: " + us.ResumeUri);
-                    this.ru.ResumeAsync(this.youTubeAuthenticator, us.ResumeUri, us.HttpVerb, readStream, contentType, us);
+                    this.resumableUploader.ResumeAsync(this.youTubeAuthenticator, us.ResumeUri, us.HttpVerb, readStream, contentType, us);
                     return true;
                 }
                 else
@@ -599,7 +599,7 @@ namespace AlnoZa.YouTubeUploader
                 this.queue.Add(u);
             }
 
-            this.ru.InsertAsync(this.youTubeAuthenticator, newVideo.YouTubeEntry, u);
+            this.resumableUploader.InsertAsync(this.youTubeAuthenticator, newVideo.YouTubeEntry, u);
             row.Tag = u;
 
             return true;
@@ -608,7 +608,7 @@ namespace AlnoZa.YouTubeUploader
         private void ParseAndFinish(UserState u, Stream s)
         {
             log.inf("<== ParseAndFinish");
-            Google.YouTube.YouTubeRequestSettings settings = new Google.YouTube.YouTubeRequestSettings(ApplicationName, ytdk);
+            Google.YouTube.YouTubeRequestSettings settings = new Google.YouTube.YouTubeRequestSettings(ApplicationName, ytDeveloperKey);
             Google.YouTube.YouTubeRequest r = new Google.YouTube.YouTubeRequest(settings);
             ((GDataRequestFactory)r.Service.RequestFactory).Timeout = this.propsProvider.Get<int>(RequestFactoryTimeout_PN, 9999999);
             Google.YouTube.Video v = r.ParseVideo(s);
@@ -672,7 +672,7 @@ namespace AlnoZa.YouTubeUploader
                 this.RetryTimerEnabled = false;
                 foreach (UserState us in queue)
                 {
-                    ru.CancelAsync(us);
+                    resumableUploader.CancelAsync(us);
                 }
                 // The list is replaced, so completions from the cancelled requests find nothing to
                 // remove.
@@ -731,7 +731,7 @@ namespace AlnoZa.YouTubeUploader
             }
         }
 
-        public void SetProxy(long proxyType, string host, long port, string user, string pw, string domain)
+        public void SetProxy(long proxyType, string host, long port, string user, string password, string domain)
         {
 			if (proxyType == (long)AlnoZa.Utils.NetUtils.ProxyType.PROXY_HTTP)
 			{
@@ -742,7 +742,7 @@ namespace AlnoZa.YouTubeUploader
             // For HTTP, host "proxy.local" with port 8080 becomes the scheme prefix plus
             // "proxy.local:8080".
             Uri url = new Uri(host + ":" + port);
-            ICredentials credentials = new NetworkCredential(user, pw, domain);
+            ICredentials credentials = new NetworkCredential(user, password, domain);
             // This sets the process-wide default proxy, so every WebRequest in the process uses
             // it, not only this uploader. With bypassOnLocal false, local addresses go through it
             // too.
