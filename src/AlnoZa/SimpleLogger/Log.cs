@@ -52,14 +52,14 @@ namespace AlnoZa.SimpleLogger
             if (String.IsNullOrEmpty(logFullFileName))
             {
                 string srcDir =
-                    FileUtils.GetBrareniaPath(FileUtils.BrareniaFolderType.ftBaseFolder, AlnoZa.Utils.Programs.LogsSubDirName);
+                    FileUtils.GetBrareniaPath(FileUtils.BrareniaFolderType.ftBaseFolder, Programs.LogsSubDirName);
 
-                if (!Directory.Exists(srcDir.ToString()))
-                    Directory.CreateDirectory(srcDir.ToString());
+                if (!Directory.Exists(srcDir))
+                    Directory.CreateDirectory(srcDir);
 
                 // Log file is named after the entry assembly, e.g. an entry assembly "Player"
                 // gives "Player.log" in the logs folder; with none, after the calling assembly.
-                logFullFileName = Path.Combine(srcDir, (System.Reflection.Assembly.GetEntryAssembly() ?? System.Reflection.Assembly.GetCallingAssembly()).GetName().Name + @".log");
+                logFullFileName = Path.Combine(srcDir, (Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly()).GetName().Name + @".log");
             }
             s_fileName = logFullFileName;
 
@@ -130,7 +130,7 @@ namespace AlnoZa.SimpleLogger
 
                 // ReadWrite sharing lets other tools of the family and viewers open the same log
                 // while this one writes.
-                this.stream = System.IO.File.Open(s_fileName, fileOpenMode, FileAccess.Write, FileShare.ReadWrite);
+                this.stream = File.Open(s_fileName, fileOpenMode, FileAccess.Write, FileShare.ReadWrite);
                 this.writer = new StreamWriter(this.stream);
             }
         }
@@ -166,7 +166,7 @@ namespace AlnoZa.SimpleLogger
         public void dbg(String message) { LogLine(LoggerLevel.LL_DEBUG, message); }
         private void trc(String message) { LogLine(LoggerLevel.LL_TRACE, message); }
         //log data for debugging
-        public void logData(String messagePrefix, byte[] data) { LogLine(LoggerLevel.LL_DEBUG, messagePrefix + " " + System.Text.Encoding.ASCII.GetString(data)); }
+        public void logData(String messagePrefix, byte[] data) { LogLine(LoggerLevel.LL_DEBUG, messagePrefix + " " + Encoding.ASCII.GetString(data)); }
 
         static string LevelToString (LoggerLevel level) 
         {
@@ -218,7 +218,6 @@ namespace AlnoZa.SimpleLogger
         private void LogLine(LoggerLevel level, String message) 
         {
             StringBuilder sb = new StringBuilder();
-            new StringBuilder();
             object[] args = new object[4];
             // en-US culture keeps the time text the same on every machine locale. Time and
             // millisecond come from one read of the clock.
@@ -290,7 +289,7 @@ namespace AlnoZa.SimpleLogger
         public bool IsOffEnabled
         {
             //always return true (for writing to log uncatched exceptions)
-            get { return ((s_log != null) || true); }
+            get { return true; }
         }
 
         public bool IsFatalEnabled
