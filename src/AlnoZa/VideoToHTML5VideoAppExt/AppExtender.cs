@@ -119,7 +119,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
         /// </summary>
         /// <param name="form">Form for adding element</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnLoad(Form form, object o, object o2)
+        private void OnLoad(Form form, object obj1, object themeLoader)
         {
             FixFindButtonPosition();
 
@@ -134,10 +134,10 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
 
             SetThemesButton.Name = VTHTML5.SetThemesButtonName;
 
-            // o2 must implement IThemeLoader, otherwise the "as" cast yields null and this line
-            // throws. Borderless themes get a transparent button.
+            // themeLoader must implement IThemeLoader, otherwise the "as" cast yields null and this
+            // line throws. Borderless themes get a transparent button.
             SetThemesButton.BackColor = System.Drawing.Color.FromKnownColor(
-                    (o2 as IThemeLoader).IsBorderless ?
+                    (themeLoader as IThemeLoader).IsBorderless ?
                     System.Drawing.KnownColor.Transparent : System.Drawing.KnownColor.Control);
 
             SetThemesButton.Click += new System.EventHandler(OnClickThemesButton);
