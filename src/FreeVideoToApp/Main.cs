@@ -451,9 +451,9 @@ namespace FreeVideoToApp
 
 				int failed = 0;
 				// Each non-null entry in ErrorInfos counts as one failed file.
-				foreach (BasicErrorInfo m in GetAVConverter().ErrorInfos)
+				foreach (BasicErrorInfo errorInfo in GetAVConverter().ErrorInfos)
 				{
-					if (m != null) failed++;
+					if (errorInfo != null) failed++;
 				}
 				Functions.FinishSound finishSound;
 				StringBuilder sb = new StringBuilder();
@@ -582,10 +582,10 @@ namespace FreeVideoToApp
 
 			IList<Preset> allPresets = presetCollection.Presets;
 			IList<Preset> selectedPresets = new List<Preset>();
-			string tmp = presetCollection.Categories[selectedIndex];
+			string category = presetCollection.Categories[selectedIndex];
 			foreach (Preset p in allPresets)
 			{
-				if (p.Category == tmp)
+				if (p.Category == category)
 				{
 					selectedPresets.Add(p);
 				}
@@ -666,8 +666,8 @@ namespace FreeVideoToApp
 
 			foreach (string s in presetCollection.Categories)
 			{
-				string tr = presetResourceManager.GetString(s);
-				cmbPresetCategory.Items.Add(string.IsNullOrEmpty(tr) ? s : tr);
+				string translated = presetResourceManager.GetString(s);
+				cmbPresetCategory.Items.Add(string.IsNullOrEmpty(translated) ? s : translated);
 			}
 
 			// The handler must be attached before InitCategoryPreset. Setting the category index
@@ -678,25 +678,25 @@ namespace FreeVideoToApp
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void UpdateThemeLayout(bool v)
+		private void UpdateThemeLayout(bool adjustBackground)
 		{
-			if (v)
+			if (adjustBackground)
 			{
-				painter.Adjust(themeLoader.IsBorderless, v);
+				painter.Adjust(themeLoader.IsBorderless, adjustBackground);
 			}
 
-			string v2 = null;
+			string displayInlineHelp = null;
 
 			if (themeLoader.Loaded)
 			{
-				v2 = themeLoader.GetProperty("DisplayInlineHelp");
+				displayInlineHelp = themeLoader.GetProperty("DisplayInlineHelp");
 			}
 
 			// Both labels are shown unless the loaded theme sets DisplayInlineHelp to a false
 			// value. With a missing property or no theme loaded, they stay visible.
-			this.label1.Visible = string.IsNullOrEmpty(v2) || !FormattingFunctions.IsFalseValue(v2);
+			this.label1.Visible = string.IsNullOrEmpty(displayInlineHelp) || !FormattingFunctions.IsFalseValue(displayInlineHelp);
 			this.label6.Visible = label1.Visible;
-			if (v)
+			if (adjustBackground)
 			{
 				painter.listView1_Resize();
 			}
@@ -785,10 +785,10 @@ namespace FreeVideoToApp
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OptionsForm_AppThemeChanged(string v)
+		private void OptionsForm_AppThemeChanged(string themeId)
 		{
-			log.Trace("OptionsForm_AppThemeChanged. " + v);
-			themeLoader.Load(v);
+			log.Trace("OptionsForm_AppThemeChanged. " + themeId);
+			themeLoader.Load(themeId);
 			SetTheme(true);
 		}
 
