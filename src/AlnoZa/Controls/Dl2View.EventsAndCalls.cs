@@ -78,9 +78,9 @@ namespace AlnoZa.Controls
 		#endregion
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void AddChildControl( object e, object m )
+		internal static void AddChildControl( object controls, object control )
 		{
-			( (Control.ControlCollection)e ).Add( (Control)( m ));
+			( (Control.ControlCollection)controls ).Add( (Control)control);
 		}
 
 		/// <summary>
@@ -89,9 +89,9 @@ namespace AlnoZa.Controls
 		/// helper as its own frame in stack traces.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetTabIndex( object e, int m )
+		internal static void SetTabIndex( object control, int value )
 		{
-			( (Control)e ).TabIndex = m;
+			( (Control)control ).TabIndex = value;
 		}
 
 		/// <summary>
@@ -99,31 +99,31 @@ namespace AlnoZa.Controls
 		/// passed.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void InsertItem( object e, object m )
+		internal static void InsertItem( object items, object item )
 		{
-			( (Dl2View.DliItemCollection)e ).Insert( (DliItem)( m ));
+			( (Dl2View.DliItemCollection)items ).Insert( (DliItem)item);
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static int GetItemCount( object e )
+		internal static int GetItemCount( object items )
 		{
 			// Casting to ICollection<DliItem> rather than DliItemCollection means any collection
 			// of DliItem can be counted here.
-			return ( (ICollection<DliItem>)e ).Count;
+			return ( (ICollection<DliItem>)items ).Count;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void InvalidateControl( object e )
+		internal static void InvalidateControl( object control )
 		{
-			( (Control)e ).Invalidate();
+			( (Control)control ).Invalidate();
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static object GetPaintGraphics( object e )
+		internal static object GetPaintGraphics( object paintArgs )
 		{
 			// This Graphics belongs to the PaintEventArgs and is only valid during that Paint
 			// handler; it must not be kept or disposed by the caller.
-			return ( (PaintEventArgs)e ).Graphics;
+			return ( (PaintEventArgs)paintArgs ).Graphics;
 		}
 
 		/// <summary>
@@ -131,50 +131,50 @@ namespace AlnoZa.Controls
 		/// a fresh Graphics with the default mode.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetInterpolationMode( object e, InterpolationMode m )
+		internal static void SetInterpolationMode( object graphics, InterpolationMode value )
 		{
-			( (Graphics)e ).InterpolationMode = m;
+			( (Graphics)graphics ).InterpolationMode = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static object GetItemUserData( object e )
+		internal static object GetItemUserData( object item )
 		{
-			return ( (DliItem)e ).UserData;
+			return ( (DliItem)item ).UserData;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static bool GetDownloadDateShouldBePainted( object e )
+		internal static bool GetDownloadDateShouldBePainted( object info )
 		{
-			return ( (DliItemInfo)e ).DownloadDateShouldBePainted;
+			return ( (DliItemInfo)info ).DownloadDateShouldBePainted;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static DateTime GetDownloadDate( object e )
+		internal static DateTime GetDownloadDate( object info )
 		{
-			return ( (DliItemInfo)e ).DownloadDate;
+			return ( (DliItemInfo)info ).DownloadDate;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static Color MakeColorFromRgb( int e, int m, int o )
+		internal static Color MakeColorFromRgb( int red, int green, int blue )
 		{
 			// The alpha is always 255, and each component must be 0 to 255 or Color.FromArgb
 			// throws ArgumentException. For example, (255, 128, 0) gives the ARGB value
 			// 0xFFFF8000.
-			return Color.FromArgb( e, m, o );
+			return Color.FromArgb( red, green, blue );
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static int GetControlTop( object e )
+		internal static int GetControlTop( object control )
 		{
-			return ( (Control)e ).Top;
+			return ( (Control)control ).Top;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static PointF ToPointF( Point e )
+		internal static PointF ToPointF( Point point )
 		{
 			// This uses the built-in Point to PointF conversion. Integer coordinates map exactly,
 			// so Point(12, 40) becomes PointF(12f, 40f).
-			return (PointF)( e );
+			return (PointF)point;
 		}
 
 		/// <summary>
@@ -182,21 +182,21 @@ namespace AlnoZa.Controls
 		/// top-left corner and runs on past the control edge if it is too long.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void DrawLabelText( object e, object m, object o, object ac, PointF ad )
+		internal static void DrawLabelText( object graphics, object text, object font, object brush, PointF location )
 		{
-			( (Graphics)e ).DrawString( (string)( m ),(Font)(object)( o ),(Brush)(object)( ac ), ad );
+			( (Graphics)graphics ).DrawString( (string)text,(Font)font,(Brush)brush, location );
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static object GetExceptionMessage( object e )
+		internal static object GetExceptionMessage( object exception )
 		{
-			return ( (Exception)e ).Message;
+			return ( (Exception)exception ).Message;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void DisposeContainer( object e, bool m )
+		internal static void DisposeContainer( object view, bool disposing )
 		{
-			( (Dl2View)e ).DisposeBase( m );
+			( (Dl2View)view ).DisposeBase( disposing );
 		}
 
 		/// <summary>
@@ -210,9 +210,9 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static Type GetTypeFromHandle( RuntimeTypeHandle e )
+		internal static Type GetTypeFromHandle( RuntimeTypeHandle handle )
 		{
-			return Type.GetTypeFromHandle( e );
+			return Type.GetTypeFromHandle( handle );
 		}
 
 		/// <summary>
@@ -220,9 +220,9 @@ namespace AlnoZa.Controls
 		/// every suspend has been matched by a resume.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SuspendControlLayout( object e )
+		internal static void SuspendControlLayout( object control )
 		{
-			( (Control)e ).SuspendLayout();
+			( (Control)control ).SuspendLayout();
 		}
 
 		/// <summary>
@@ -230,9 +230,9 @@ namespace AlnoZa.Controls
 		/// ISupportInitialize may hold back validation until EndInit.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void BeginInitialize( object e )
+		internal static void BeginInitialize( object component )
 		{
-			( (ISupportInitialize)e ).BeginInit();
+			( (ISupportInitialize)component ).BeginInit();
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -242,27 +242,27 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetBackColor( object e, Color m )
+		internal static void SetBackColor( object control, Color value )
 		{
-			( (Control)e ).BackColor = m;
+			( (Control)control ).BackColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetBackgroundImageLayout( object e, ImageLayout m )
+		internal static void SetBackgroundImageLayout( object control, ImageLayout value )
 		{
-			( (Control)e ).BackgroundImageLayout = m;
+			( (Control)control ).BackgroundImageLayout = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static object GetChildControls( object e )
+		internal static object GetChildControls( object control )
 		{
-			return ( (Control)e ).Controls;
+			return ( (Control)control ).Controls;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetControlName( object e, object m )
+		internal static void SetControlName( object control, object name )
 		{
-			( (Control)e ).Name = (string)( m );
+			( (Control)control ).Name = (string)name;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -272,33 +272,33 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetPictureImage( object e, object m )
+		internal static void SetPictureImage( object pictureBox, object image )
 		{
-			( (PictureBox)e ).Image = (Image)( m );
+			( (PictureBox)pictureBox ).Image = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetPictureTabIndex( object e, int m )
+		internal static void SetPictureTabIndex( object pictureBox, int value )
 		{
-			( (PictureBox)e ).TabIndex = m;
+			( (PictureBox)pictureBox ).TabIndex = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetPictureTabStop( object e, bool m )
+		internal static void SetPictureTabStop( object pictureBox, bool value )
 		{
-			( (PictureBox)e ).TabStop = m;
+			( (PictureBox)pictureBox ).TabStop = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetActiveLinkColor( object e, Color m )
+		internal static void SetActiveLinkColor( object linkLabel, Color value )
 		{
-			(( LinkLabel )e ).ActiveLinkColor = m;
+			(( LinkLabel )linkLabel ).ActiveLinkColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetAutoSize( object e, bool m )
+		internal static void SetAutoSize( object control, bool value )
 		{
-			( (Control)e ).AutoSize = m;
+			( (Control)control ).AutoSize = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -310,51 +310,51 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetControlFont( object e, object m )
+		internal static void SetControlFont( object control, object font )
 		{
-			( (Control)e ).Font = (Font)( m );
+			( (Control)control ).Font = (Font)font;
 		}
 
 		/// <summary>
 		/// LinkLabel derives from Label, so this cast works for both.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetLabelImageAlign( object e, ContentAlignment m )
+		internal static void SetLabelImageAlign( object label, ContentAlignment value )
 		{
-			( (Label)e ).ImageAlign = m;
+			( (Label)label ).ImageAlign = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetLinkColor( object e, Color m )
+		internal static void SetLinkColor( object linkLabel, Color value )
 		{
-			( (LinkLabel)e ).LinkColor = m;
+			( (LinkLabel)linkLabel ).LinkColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetLabelTabStop( object e, bool m )
+		internal static void SetLabelTabStop( object label, bool value )
 		{
-			( (Label)e ).TabStop = m;
+			( (Label)label ).TabStop = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetControlText( object e, object m )
+		internal static void SetControlText( object control, object text )
 		{
-			( (Control)e ).Text = (string)( m );
+			( (Control)control ).Text = (string)text;
 		}
 
 		/// <summary>
 		/// TextBoxBase covers both TextBox and RichTextBox.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetTextBoxBorderStyle( object e, BorderStyle m )
+		internal static void SetTextBoxBorderStyle( object textBox, BorderStyle value )
 		{
-			( (TextBoxBase)e ).BorderStyle = m;
+			( (TextBoxBase)textBox ).BorderStyle = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetForeColor( object e, Color m )
+		internal static void SetForeColor( object control, Color value )
 		{
-			( (Control)e ).ForeColor = m;
+			( (Control)control ).ForeColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -366,27 +366,27 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetAlternateState( object e, bool value )
+		internal static void SetAlternateState( object button, bool value )
 		{
-			( (IconButton)e ).AlternateState = value;
+			( (IconButton)button ).AlternateState = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetDrawFocusOnPressed( object e, bool value )
+		internal static void SetDrawFocusOnPressed( object button, bool value )
 		{
-			( (IconButton)e ).DrawFocusOnPressed = value;
+			( (IconButton)button ).DrawFocusOnPressed = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetHighlighted( object e, bool value )
+		internal static void SetHighlighted( object button, bool value )
 		{
-			( (IconButton)e ).Highlighted = value;
+			( (IconButton)button ).Highlighted = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetHoverColor( object e, Color value )
+		internal static void SetHoverColor( object button, Color value )
 		{
-			( (IconButton)e ).HoverColor = value;
+			( (IconButton)button ).HoverColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -396,9 +396,9 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetImageDown( object e, object m )
+		internal static void SetImageDown( object button, object image )
 		{
-			( (IconButton)e ).ImageDown = (Image)( m );
+			( (IconButton)button ).ImageDown = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -408,9 +408,9 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetImageDownSmall( object e, object m )
+		internal static void SetImageDownSmall( object button, object image )
 		{
-			( (IconButton)e ).ImageDownA = (Image)( m );
+			( (IconButton)button ).ImageDownA = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -420,9 +420,9 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetImageNorm( object e, object m )
+		internal static void SetImageNorm( object button, object image )
 		{
-			( (IconButton)e ).ImageNorm = (Image)( m );
+			( (IconButton)button ).ImageNorm = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -432,9 +432,9 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetImageNormSmall( object e, object m )
+		internal static void SetImageNormSmall( object button, object image )
 		{
-			( (IconButton)e ).ImageNormA = (Image)( m );
+			( (IconButton)button ).ImageNormA = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -444,9 +444,9 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetImageOver( object e, object m )
+		internal static void SetImageOver( object button, object image )
 		{
-			( (IconButton)e ).ImageOver = (Image)( m );
+			( (IconButton)button ).ImageOver = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -456,27 +456,27 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetImageOverSmall( object e, object m )
+		internal static void SetImageOverSmall( object button, object image )
 		{
-			( (IconButton)e ).ImageOverA = (Image)( m );
+			( (IconButton)button ).ImageOverA = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetImageSize( object e, Size value )
+		internal static void SetImageSize( object button, Size value )
 		{
-			( (IconButton)e ).ImageSize = value;
+			( (IconButton)button ).ImageSize = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetTextHighlightColor( object e, Color value )
+		internal static void SetTextHighlightColor( object button, Color value )
 		{
-			( (IconButton)e ).TextHighlightColor = value;
+			( (IconButton)button ).TextHighlightColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetTextImageRelation( object e, TextImageRelation value )
+		internal static void SetTextImageRelation( object button, TextImageRelation value )
 		{
-			( (IconButton)e ).TextImageRelation = value;
+			( (IconButton)button ).TextImageRelation = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -504,21 +504,21 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetDrawComboButton( object e, bool value )
+		internal static void SetDrawComboButton( object button, bool value )
 		{
-			( (IconButton)e ).DrawComboButton = value;
+			( (IconButton)button ).DrawComboButton = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetHighlightColor( object e, Color value )
+		internal static void SetHighlightColor( object button, Color value )
 		{
-			( (IconButton)e ).HighlightColor = value;
+			( (IconButton)button ).HighlightColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetButtonImageAlign( object e, ContentAlignment value )
+		internal static void SetButtonImageAlign( object button, ContentAlignment value )
 		{
-			( (IconButton)e ).ImageAlign = value;
+			( (IconButton)button ).ImageAlign = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -528,15 +528,15 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetPadding( object e, Padding m )
+		internal static void SetPadding( object control, Padding value )
 		{
-			( (Control)e ).Padding = m;
+			( (Control)control ).Padding = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetTextAlign( object e, ContentAlignment value )
+		internal static void SetTextAlign( object button, ContentAlignment value )
 		{
-			( (IconButton)e ).TextAlign = value;
+			( (IconButton)button ).TextAlign = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -546,21 +546,21 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetThumbImage( object e, object m )
+		internal static void SetThumbImage( object thumbnail, object image )
 		{
-			(( ThumbPictureBox )e ).Image = (Image)( m );
+			(( ThumbPictureBox )thumbnail ).Image = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetControlTabStop( object e, bool m )
+		internal static void SetControlTabStop( object control, bool value )
 		{
-			( (Control)e ).TabStop = m;
+			( (Control)control ).TabStop = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetThumbTimeFont( object e, object m )
+		internal static void SetThumbTimeFont( object thumbnail, object font )
 		{
-			( (ThumbPictureBox)e ).TimeFont = (Font)( m );
+			( (ThumbPictureBox)thumbnail ).TimeFont = (Font)font;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -582,65 +582,65 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetChannelColor( object e, Color value )
+		internal static void SetChannelColor( object scroller, Color value )
 		{
-			( (Scroller)e ).ChannelColor = value;
+			( (Scroller)scroller ).ChannelColor = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static object GetResourceObject( object e, object m )
+		internal static object GetResourceObject( object resources, object name )
 		{
 			// ResourceManager.GetObject returns null when no resource has that name, and the cast
 			// to Image happens only in the setter that receives the result.
-			return ( (ResourceManager)e ).GetObject( (string)( m ));
+			return ( (ResourceManager)resources ).GetObject( (string)name);
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetDownArrowImage( object e, object m )
+		internal static void SetDownArrowImage( object scroller, object image )
 		{
-			( (Scroller)e ).DownArrowImage = (Image)( m );
+			( (Scroller)scroller ).DownArrowImage = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetSmallChange( object e, float value )
+		internal static void SetSmallChange( object scroller, float value )
 		{
-			( (Scroller)e ).SmallChange = value;
+			( (Scroller)scroller ).SmallChange = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetThumbBottomImage( object e, object m )
+		internal static void SetThumbBottomImage( object scroller, object image )
 		{
-			( (Scroller)e ).ThumbBottomImage = (Image)( m );
+			( (Scroller)scroller ).ThumbBottomImage = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetThumbBottomSpanImage( object e, object m )
+		internal static void SetThumbBottomSpanImage( object scroller, object image )
 		{
-			( (Scroller)e ).ThumbBottomSpanImage = (Image)( m );
+			( (Scroller)scroller ).ThumbBottomSpanImage = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetThumbMiddleImage( object e, object m )
+		internal static void SetThumbMiddleImage( object scroller, object image )
 		{
-			( (Scroller)e ).ThumbMiddleImage = (Image)( m );
+			( (Scroller)scroller ).ThumbMiddleImage = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetThumbTopImage( object e, object m )
+		internal static void SetThumbTopImage( object scroller, object image )
 		{
-			( (Scroller)e ).ThumbTopImage = (Image)( m );
+			( (Scroller)scroller ).ThumbTopImage = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetThumbTopSpanImage( object e, object m )
+		internal static void SetThumbTopSpanImage( object scroller, object image )
 		{
-			( (Scroller)e ).ThumbTopSpanImage = (Image)( m );
+			( (Scroller)scroller ).ThumbTopSpanImage = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetUpArrowImage( object e, object m )
+		internal static void SetUpArrowImage( object scroller, object image )
 		{
-			( (Scroller)e ).UpArrowImage = (Image)( m );
+			( (Scroller)scroller ).UpArrowImage = (Image)image;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -654,9 +654,9 @@ namespace AlnoZa.Controls
 		/// this UserControl.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetAutoScaleMode( object e, AutoScaleMode m )
+		internal static void SetAutoScaleMode( object control, AutoScaleMode value )
 		{
-			( (ContainerControl)e ).AutoScaleMode = m;
+			( (ContainerControl)control ).AutoScaleMode = value;
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -667,18 +667,18 @@ namespace AlnoZa.Controls
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void SetComponentName( object e, object m )
+		internal static void SetComponentName( object control, object name )
 		{
-			( (Control)e ).Name = (string)( m );
+			( (Control)control ).Name = (string)name;
 		}
 
 		/// <summary>
 		/// Events allow the same delegate to be added twice, and it then runs twice per paint.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void AddPaintHandler( object e, object m )
+		internal static void AddPaintHandler( object control, object handler )
 		{
-			( (Control)e ).Paint += (PaintEventHandler)( m );
+			( (Control)control ).Paint += (PaintEventHandler)handler;
 		}
 
 		/// <summary>
@@ -686,27 +686,27 @@ namespace AlnoZa.Controls
 		/// needed to apply it.
 		/// </summary>
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void ResumeControlLayout( object e, bool m )
+		internal static void ResumeControlLayout( object control, bool performLayout )
 		{
-			( (Control)e ).ResumeLayout( m );
+			( (Control)control ).ResumeLayout( performLayout );
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void PerformControlLayout( object e )
+		internal static void PerformControlLayout( object control )
 		{
-			( (Control)e ).PerformLayout();
+			( (Control)control ).PerformLayout();
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void EndInitialize( object e )
+		internal static void EndInitialize( object component )
 		{
-			( (ISupportInitialize)e ).EndInit();
+			( (ISupportInitialize)component ).EndInit();
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static void RefreshLayoutState( object e )
+		internal static void RefreshLayoutState( object control )
 		{
-			( (Control)e ).PerformLayout();
+			( (Control)control ).PerformLayout();
 		}
 	}
 }
