@@ -33,7 +33,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
        /// </summary>
        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public string GetSamplePage(HTML5videoPlayer player)
         {
-            string samplePage =AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.brareniaHTML5video_player_sample;
+            string samplePage =Properties.Resources.brareniaHTML5video_player_sample;
             //page header
 			samplePage = samplePage.Replace(LookupTables.StringTable.K7at7BH7IT(7252), StringResources.SamplePageTitle);
 			samplePage = samplePage.Replace(LookupTables.StringTable.K7at7BH7IT(7300), StringResources.SamplePageDescription);
@@ -42,7 +42,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             samplePage=samplePage.Replace(LookupTables.StringTable.K7at7BH7IT(7414),samplefile.Name);
             //add scripts
             string html5VideoTagScript = player.ToHTML5String(false);
-			samplePage = samplePage.Replace(LookupTables.StringTable.K7at7BH7IT(7464), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.brareniaHTML5video_scripts);
+			samplePage = samplePage.Replace(LookupTables.StringTable.K7at7BH7IT(7464), Properties.Resources.brareniaHTML5video_scripts);
 			samplePage = samplePage.Replace(LookupTables.StringTable.K7at7BH7IT(7524), html5VideoTagScript);
             // The player markup is rendered twice. The false form goes into its own placeholder.
             // The true form is appended after the script resource and passed through
@@ -50,7 +50,7 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             string html5DingVideoTagScriptParams = player.ToHTML5String(true);
 			// The underscore replacements run on the combined script and markup text. Any matching
 			// token in either part is rewritten.
-			string html5DingVideoTagScript = RemovingOfUnderScores(AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.brareniaHTML5video_scripts + html5DingVideoTagScriptParams);
+			string html5DingVideoTagScript = RemovingOfUnderScores(Properties.Resources.brareniaHTML5video_scripts + html5DingVideoTagScriptParams);
             //add HTML5 video tag script
 			samplePage = samplePage.Replace(LookupTables.StringTable.K7at7BH7IT(7572), html5DingVideoTagScript);
             //add headers and description
@@ -139,42 +139,42 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             // AppendAllText is used as a plain write here. This only holds because the folder was
             // just recreated empty. If the delete above is removed, a second run would append a
             // second copy of each script and style to the old file.
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8424), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.ClassicNeoSkinPlay, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8472), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.ClassicSkinPlay, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8514), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.dragMaster, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8546), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.DragObject, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8578), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.brarenia_common_style, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8624), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.brarenia_settings, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8660), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.dvsplayer, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8690), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.helpers, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8716), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.LineSimpleSkinPlay, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8764), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.LineSkinPlay, new UTF8Encoding());
-            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8800), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.ButtonClassicSkinPlay, new UTF8Encoding());
-            File.AppendAllText(relativePlayerPath.FullName + LookupTables.StringTable.K7at7BH7IT(8854), AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.style, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8424), Properties.Resources.ClassicNeoSkinPlay, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8472), Properties.Resources.ClassicSkinPlay, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8514), Properties.Resources.dragMaster, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8546), Properties.Resources.DragObject, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8578), Properties.Resources.brarenia_common_style, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8624), Properties.Resources.brarenia_settings, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8660), Properties.Resources.dvsplayer, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8690), Properties.Resources.helpers, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8716), Properties.Resources.LineSimpleSkinPlay, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8764), Properties.Resources.LineSkinPlay, new UTF8Encoding());
+            File.AppendAllText(templateFolder.FullName + LookupTables.StringTable.K7at7BH7IT(8800), Properties.Resources.ButtonClassicSkinPlay, new UTF8Encoding());
+            File.AppendAllText(relativePlayerPath.FullName + LookupTables.StringTable.K7at7BH7IT(8854), Properties.Resources.style, new UTF8Encoding());
             
             // Images are saved through Image.Save with only a path, so the format follows the
             // image's own raw format, not the file name's extension.
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.backposcontrol.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(8878));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.backvolumecontrol_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(8920));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.backvolumecontrol_linesimple.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(8976));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.fullscreen.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9046));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.fullscreen_line.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9080));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.fullscreen_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9124));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.line_play_button.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9166));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.mutebutton1.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9212));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.mutebutton_linesimple.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9246));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.mutebutton_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9302));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.neo_back_control.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9344));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.playbutton_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9390));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.playbutton_simpleline.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9432));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.playbutton_unactive.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9488));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.posdigit.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9540));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.pospic.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9570));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.volcontrol_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9596));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.volpattern.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9638));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.volpic.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9672));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.volpic_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9698));
-            AlnoZa.VideoToHTML5VideoAppExt.Properties.Resources.volshade.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9732));
+            Properties.Resources.backposcontrol.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(8878));
+            Properties.Resources.backvolumecontrol_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(8920));
+            Properties.Resources.backvolumecontrol_linesimple.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(8976));
+            Properties.Resources.fullscreen.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9046));
+            Properties.Resources.fullscreen_line.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9080));
+            Properties.Resources.fullscreen_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9124));
+            Properties.Resources.line_play_button.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9166));
+            Properties.Resources.mutebutton1.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9212));
+            Properties.Resources.mutebutton_linesimple.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9246));
+            Properties.Resources.mutebutton_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9302));
+            Properties.Resources.neo_back_control.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9344));
+            Properties.Resources.playbutton_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9390));
+            Properties.Resources.playbutton_simpleline.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9432));
+            Properties.Resources.playbutton_unactive.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9488));
+            Properties.Resources.posdigit.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9540));
+            Properties.Resources.pospic.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9570));
+            Properties.Resources.volcontrol_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9596));
+            Properties.Resources.volpattern.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9638));
+            Properties.Resources.volpic.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9672));
+            Properties.Resources.volpic_neo.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9698));
+            Properties.Resources.volshade.Save(relativeImagesPath.FullName + LookupTables.StringTable.K7at7BH7IT(9732));
             
             // Both video versions are expected to sit next to the result file, in the same
             // directory. File.Copy throws if a source is missing. It would also throw on an
