@@ -162,7 +162,7 @@ namespace FreeVideoToApp
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitManhattanUsers()
 		{
-			appExtender = propman.GetCodeObject(TagsManhattan.AppExtender.Object) as IAppExtender;
+			appExtender = propman.GetCodeObject(Tags.AppExtender.Object) as IAppExtender;
 
 			this.Ani();
 

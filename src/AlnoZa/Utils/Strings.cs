@@ -49,10 +49,7 @@ namespace AlnoZa.Utils
 		{
 			public static readonly string Object = "PresetEditor.Object";
 		}
-	}
 
-	public static class TagsManhattan
-	{
 		public static class AppExtender
 		{
 			public static readonly string Object = "AppExtender.Object";
