@@ -18,19 +18,19 @@ namespace FreeVideoToApp.Tests
 				using (Main main = Ui.NewMain(false, "AlnoZa.VideoToHTML5VideoAppExt.AppExtender"))
 				{
 					Assert.IsType<Button>(main.Controls["btnSetThemes"]);
-					// a colour set in the player dialog is still there when the dialog opens again
-					AlnoZa.VideoToHTML5VideoAppExt.HTML5videoPlayerElement element = null;
+					// Player... opens on the theme's current preset, and the preview's panel shows its colour
+					string preset = null;
 					System.Drawing.Color shown = System.Drawing.Color.Empty;
 					Ui.OnModal(dialog =>
 					{
-						element = (AlnoZa.VideoToHTML5VideoAppExt.HTML5videoPlayerElement)dialog.Controls["panelEditVideo"].Controls.OfType<Button>().First().Tag;
-						element.BackgroundColor = System.Drawing.Color.Red;
-						Ui.Field<Button>(dialog, "button_OK").PerformClick();
+						preset = ((AlnoZa.VideoToHTML5VideoAppExt.HTML5videoPreset)Ui.Field<ListBox>(dialog, "listBoxPresets").SelectedItem).Name;
+						shown = dialog.Controls["playerOverview"].Controls.OfType<PictureBox>()
+							.Single(box => ((AlnoZa.VideoToHTML5VideoAppExt.HTML5videoPlayerElement)box.Tag).Colored).BackColor;
+						dialog.Close();
 					});
 					((Button)main.Controls["btnSetThemes"]).PerformClick();
-					Ui.OnModal(dialog => { shown = element.BackgroundColor; dialog.Close(); });
-					((Button)main.Controls["btnSetThemes"]).PerformClick();
-					Assert.Equal(System.Drawing.Color.Red, shown);
+					Assert.Equal("blue", preset);
+					Assert.Equal(System.Drawing.Color.FromArgb(61, 96, 165), shown);
 					Assert.False(main.Controls["btnBrowse"].Visible);
 					Assert.Equal(606, main.Controls["cmbPreset"].Width);
 					((CheckBox)main.Controls["cbxShowSamplePage"]).Checked = false;

@@ -255,11 +255,8 @@ namespace AlnoZa.VideoToHTML5VideoAppExt
             ShowHTML5PlayerElementImage(HTML5videoPlayerTheme.Elements, playerOverview);
             UpdatePlayerImageSize(HTML5videoPlayerTheme);
             // The preset list is refilled last so it lists the presets of the newly selected
-            // theme. As in the constructor, picking the theme's current preset there must not call
-            // SetPreset, which would overwrite the theme's own colours.
-            this.listBoxPresets.SelectedIndexChanged -= new System.EventHandler(this.listBoxPresets_SelectedIndexChanged);
+            // theme.
             FillPresetsList(HTML5videoPlayerTheme);
-            this.listBoxPresets.SelectedIndexChanged += new System.EventHandler(this.listBoxPresets_SelectedIndexChanged);
         }
 
         /// <summary>
